@@ -16,7 +16,6 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.Ribbon;
 using Janus.Windows.TimeLine;
 
-using HotelDesk.Panels;
 using HotelDesk.Forms;
 
 namespace HotelDesk

@@ -14,7 +14,7 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.CalendarCombo;
 using Janus.Windows.TimeLine;
-using C1.C1Report.Util;
+using ItemEventArgs = Janus.Windows.ExplorerBar.ItemEventArgs;
 using HotelDesk.Reporting;
 
 namespace HotelDesk

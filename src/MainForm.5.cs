@@ -3,7 +3,6 @@ namespace HotelDesk
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using C1.Win.C1Report;
     using HotelDesk.Forms;
     using HotelDesk.Properties;
     using HotelDesk.Reporting;

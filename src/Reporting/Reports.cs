@@ -10,9 +10,8 @@ namespace HotelDesk.Reporting
 	using Janus.Windows.TimeLine;
 	using C1.C1Report;
 
-	using HotelDesk.Data;
+	using static HotelDesk.Data;
 	using HotelDesk.Globals;
-	using HotelDesk.Language;
 	using HotelDesk.Properties;
 
 	/// <summary>
