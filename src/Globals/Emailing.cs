@@ -44,7 +44,8 @@ namespace HotelDesk.Globals
             }
             // Example: "a@x;b@y;" becomes "a@x;b@y".
             str += emails.Remove(emails.Length - 1, 1);
-            Process.Start(str, "");
+            // Mono (6.8) fails to shell-execute a URI, so it goes to xdg-open, the desktop's opener.
+            Process.Start("xdg-open", "\"" + str + "\"");
         }
     }
 }

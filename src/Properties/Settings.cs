@@ -9,8 +9,28 @@ namespace HotelDesk.Properties
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+        static Settings()
+        {
+            // Mono can serialize page settings neither as XML nor in binary: they are kept as text.
+            System.ComponentModel.TypeDescriptor.AddAttributes(typeof(System.Drawing.Printing.PageSettings),
+                new System.ComponentModel.TypeConverterAttribute(typeof(PageSettingsConverter)));
+        }
+
+        /// <summary>
+        /// Every setting is set to its own value first: Mono writes a setting that still holds its
+        /// default as empty.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings DataGridReportsPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["DataGridReportsPageSettings"]; }
@@ -18,7 +38,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings TimeLineReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["TimeLineReportPageSettings"]; }
@@ -26,7 +46,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ArrivalsDeparturesReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ArrivalsDeparturesReportPageSettings"]; }
@@ -34,7 +54,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ReservationReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ReservationReportPageSettings"]; }
@@ -42,7 +62,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings CustomerReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["CustomerReportPageSettings"]; }
@@ -50,7 +70,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings CustomersLabelsReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["CustomersLabelsReportPageSettings"]; }
@@ -58,7 +78,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ExpensesReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ExpensesReportPageSettings"]; }
@@ -66,7 +86,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ReceiptReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ReceiptReportPageSettings"]; }
@@ -74,7 +94,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ReservationsReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ReservationsReportPageSettings"]; }
@@ -82,7 +102,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings ReceiptsReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["ReceiptsReportPageSettings"]; }
@@ -90,7 +110,7 @@ namespace HotelDesk.Properties
         }
 
         [UserScopedSetting]
-        [SettingsSerializeAs(SettingsSerializeAs.Binary)]
+        [SettingsSerializeAs(SettingsSerializeAs.String)]
         public System.Drawing.Printing.PageSettings CommissionsReportPageSettings
         {
             get { return (System.Drawing.Printing.PageSettings)this["CommissionsReportPageSettings"]; }
@@ -340,6 +360,54 @@ namespace HotelDesk.Properties
         {
             get { return (bool)this["ShowCommissionsReportMonthlyGroup"]; }
             set { this["ShowCommissionsReportMonthlyGroup"] = value; }
+        }
+    }
+
+    /// <summary>
+    /// Page settings as text: printer;landscape;left,right,top,bottom;paper size name.
+    /// </summary>
+    internal class PageSettingsConverter : System.ComponentModel.TypeConverter
+    {
+        public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Type sourceType)
+        {
+            return sourceType == typeof(string);
+        }
+
+        public override bool CanConvertTo(System.ComponentModel.ITypeDescriptorContext context, System.Type destinationType)
+        {
+            return destinationType == typeof(string);
+        }
+
+        public override object ConvertTo(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, System.Type destinationType)
+        {
+            var page = (System.Drawing.Printing.PageSettings)value;
+            if (page == null)
+            {
+                return "";
+            }
+            return page.PrinterSettings.PrinterName + ";" + page.Landscape + ";" + page.Margins.Left + "," + page.Margins.Right + "," +
+                page.Margins.Top + "," + page.Margins.Bottom + ";" + page.PaperSize.PaperName;
+        }
+
+        public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            string[] parts = ((string)value).Split(';');
+            if (parts.Length < 4)
+            {
+                return null;
+            }
+            var page = new System.Drawing.Printing.PageSettings(new System.Drawing.Printing.PrinterSettings { PrinterName = parts[0] });
+            page.Landscape = bool.Parse(parts[1]);
+            int[] margins = System.Array.ConvertAll(parts[2].Split(','), int.Parse);
+            page.Margins = new System.Drawing.Printing.Margins(margins[0], margins[1], margins[2], margins[3]);
+            foreach (System.Drawing.Printing.PaperSize size in page.PrinterSettings.PaperSizes)
+            {
+                if (size.PaperName == parts[3])
+                {
+                    page.PaperSize = size;
+                }
+            }
+            return page;
         }
     }
 }
