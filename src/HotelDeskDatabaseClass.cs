@@ -69,6 +69,8 @@ namespace HotelDesk
                 HotelDesk.Data.expensesTA.Connection = HotelDesk.Data.connection;
                 HotelDesk.Data.receiptsTA.Connection = HotelDesk.Data.connection;
                 HotelDesk.Data.agenciesTA.Connection = HotelDesk.Data.connection;
+                HotelDesk.Data.receiptTypesTA.Connection = HotelDesk.Data.connection;
+                HotelDesk.Data.taManager.Connection = HotelDesk.Data.connection;
             }
         } //connection
 
@@ -155,8 +157,8 @@ namespace HotelDesk
             settingsTA = new HotelDeskDataSetTableAdapters.SettingsTableAdapter();
             settingsTA.Connection = connection;
 
-            // The receipt-types adapter is built here, but the Connection setter does not give it
-            // a new connection.
+            // The receipt-types adapter is built here; the Connection setter gives it, like the
+            // other adapters and the manager, every new connection.
             receiptTypesTA = new HotelDeskDataSetTableAdapters.ReceiptTypesTableAdapter();
             receiptTypesTA.InitTableAdapter(connection);
             receiptTypesTA.Connection = connection;

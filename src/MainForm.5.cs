@@ -392,14 +392,13 @@ namespace HotelDesk
                 if (Settings.Default.ShowRoomNameInReservationsPlan)
                 {
                     var roomNumber = e.GroupRow.Value;
-                    // Group rows with no room number keep their default caption.
+                    // Group rows with no room keep their default caption.
                     if (roomNumber != null && roomNumber != DBNull.Value)
                     {
-                        // Single quotes are doubled so a room number containing a quote stays
-                        // inside the DataTable.Select string literal. Indexing [0] expects every
-                        // grouped room number to have a current row in Rooms. If there is none, it
+                        // The group value is the RoomID the timeline groups on. Indexing [0] expects
+                        // every grouped RoomID to have a current row in Rooms. If there is none, it
                         // throws and the catch below shows the general error.
-                        var roomName = Data.DataSet.Rooms.Select("RoomNumber='" + roomNumber.ToString().Replace("'", "''") + "'", "", DataViewRowState.CurrentRows)[0]["RoomName"].ToString();
+                        var roomName = Data.DataSet.Rooms.Select("RoomID=" + Convert.ToInt32(roomNumber), "", DataViewRowState.CurrentRows)[0]["RoomName"].ToString();
                         // An empty RoomName leaves the default caption in place.
                         if (roomName != "")
                         {

@@ -310,7 +310,7 @@ namespace HotelDesk
                 // that only the intro, timeline and today panels show at first. The data panels
                 // inside each group are set up ahead of time, so they are ready when their group
                 // is selected.
-                navigationPanel.SelectedPanel = introPanel;
+                navigationPanel.SelectedPanel = introNavigationPanel;
 
                 reservationsDataPanel.Closed = true;
                 reservationsTimeLinePanel.Closed = false;

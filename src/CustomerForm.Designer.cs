@@ -1,0 +1,294 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace HotelDesk
+{
+    partial class CustomerForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Label customIDLabel = new Label();
+            Label lastNameLabel = new Label();
+            Label firstNameLabel = new Label();
+            Label fatherFirstNameLabel = new Label();
+            Label identityNumberLabel = new Label();
+            Label taxNumberLabel = new Label();
+            Label mobilePhoneLabel = new Label();
+            Label faxLabel = new Label();
+            Label emailLabel = new Label();
+            Label homeAddressLabel = new Label();
+            Label homePostalCodeLabel = new Label();
+            Label homeCityLabel = new Label();
+            Label homeCountryLabel = new Label();
+            Label homePhoneLabel = new Label();
+            Label workAddressLabel = new Label();
+            Label workPostalCodeLabel = new Label();
+            Label workCityLabel = new Label();
+            Label workCountryLabel = new Label();
+            Label workPhoneLabel = new Label();
+            Label notesLabel = new Label();
+            Janus.Windows.UI.CommandBars.UICommand separator1 = new Janus.Windows.UI.CommandBars.UICommand("Separator");
+            this.commandManager = new Janus.Windows.UI.CommandBars.UICommandManager(this.components);
+            this.topRebar = new Janus.Windows.UI.CommandBars.UIRebar();
+            this.commandBar = new Janus.Windows.UI.CommandBars.UICommandBar();
+            this.saveAndCloseCmd = new Janus.Windows.UI.CommandBars.UICommand("SaveAndClose");
+            this.saveAndNewCmd = new Janus.Windows.UI.CommandBars.UICommand("SaveAndNew");
+            this.deleteCmd = new Janus.Windows.UI.CommandBars.UICommand("Delete");
+            this.saveAndCloseLink = new Janus.Windows.UI.CommandBars.UICommand("SaveAndClose");
+            this.saveAndNewLink = new Janus.Windows.UI.CommandBars.UICommand("SaveAndNew");
+            this.deleteLink = new Janus.Windows.UI.CommandBars.UICommand("Delete");
+            this.errorProvider = new ErrorProvider(this.components);
+            this.customIDTextBox = new TextBox();
+            this.lastNameTextBox = new TextBox();
+            this.firstNameTextBox = new TextBox();
+            this.fatherFirstNameTextBox = new TextBox();
+            this.identityNumberTextBox = new TextBox();
+            this.taxNumberTextBox = new TextBox();
+            this.mobilePhoneTextBox = new TextBox();
+            this.faxTextBox = new TextBox();
+            this.emailTextBox = new TextBox();
+            this.homeGroupBox = new GroupBox();
+            this.homeAddressTextBox = new TextBox();
+            this.homePostalCodeTextBox = new TextBox();
+            this.homeCityTextBox = new TextBox();
+            this.homeCountryTextBox = new TextBox();
+            this.homePhoneTextBox = new TextBox();
+            this.workGroupBox = new GroupBox();
+            this.workAddressTextBox = new TextBox();
+            this.workPostalCodeTextBox = new TextBox();
+            this.workCityTextBox = new TextBox();
+            this.workCountryTextBox = new TextBox();
+            this.workPhoneTextBox = new TextBox();
+            this.notesTextBox = new TextBox();
+            ((System.ComponentModel.ISupportInitialize)(this.commandManager)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.topRebar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.commandBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
+            this.topRebar.SuspendLayout();
+            this.homeGroupBox.SuspendLayout();
+            this.workGroupBox.SuspendLayout();
+            this.SuspendLayout();
+            this.commandManager.AllowCustomize = Janus.Windows.UI.InheritableBoolean.False;
+            this.commandManager.CommandBars.AddRange(new Janus.Windows.UI.CommandBars.UICommandBar[] {
+            this.commandBar});
+            this.commandManager.Commands.AddRange(new Janus.Windows.UI.CommandBars.UICommand[] {
+            this.saveAndCloseCmd,
+            this.saveAndNewCmd,
+            this.deleteCmd});
+            this.commandManager.CommandsStyle = Janus.Windows.UI.CommandBars.CommandStyle.Text;
+            this.commandManager.ContainerControl = this;
+            this.commandManager.LockCommandBars = true;
+            this.commandManager.ShowCustomizeButton = Janus.Windows.UI.InheritableBoolean.False;
+            this.commandManager.TopRebar = this.topRebar;
+            this.commandManager.CommandClick += new Janus.Windows.UI.CommandBars.CommandEventHandler(this.commandManager_CommandClick);
+            this.commandBar.CommandBarType = Janus.Windows.UI.CommandBars.CommandBarType.Menu;
+            this.commandBar.CommandManager = this.commandManager;
+            this.commandBar.Commands.AddRange(new Janus.Windows.UI.CommandBars.UICommand[] {
+            this.saveAndCloseLink,
+            this.saveAndNewLink,
+            separator1,
+            this.deleteLink});
+            this.commandBar.Key = "Menu";
+            this.commandBar.Location = new Point(0, 0);
+            this.commandBar.Size = new Size(684, 22);
+            this.commandBar.Text = "Menu";
+            separator1.CommandType = Janus.Windows.UI.CommandBars.CommandType.Separator;
+            this.saveAndCloseCmd.Shortcut = Shortcut.F12;
+            this.saveAndCloseCmd.Text = "Αποθήκευση && Κλείσιμο (F12)";
+            this.saveAndNewCmd.Shortcut = Shortcut.F11;
+            this.saveAndNewCmd.Text = "Αποθήκευση && Νέα (F11)";
+            this.deleteCmd.Text = "Διαγραφή";
+            this.deleteCmd.ToolTipText = "Διαγραφή";
+            this.topRebar.CommandBars.AddRange(new Janus.Windows.UI.CommandBars.UICommandBar[] {
+            this.commandBar});
+            this.topRebar.CommandManager = this.commandManager;
+            this.topRebar.Controls.Add(this.commandBar);
+            this.topRebar.Dock = DockStyle.Top;
+            this.topRebar.Location = new Point(0, 0);
+            this.topRebar.Size = new Size(684, 22);
+            this.errorProvider.ContainerControl = this;
+            customIDLabel.AutoSize = true;
+            customIDLabel.Location = new Point(17, 39);
+            customIDLabel.Text = "Κωδικός:";
+            this.customIDTextBox.Location = new Point(122, 36);
+            this.customIDTextBox.Size = new Size(210, 20);
+            this.customIDTextBox.MaxLength = 50;
+            lastNameLabel.AutoSize = true;
+            lastNameLabel.Location = new Point(17, 65);
+            lastNameLabel.Text = "Επώνυμο: *";
+            this.lastNameTextBox.Location = new Point(122, 62);
+            this.lastNameTextBox.Size = new Size(210, 20);
+            firstNameLabel.AutoSize = true;
+            firstNameLabel.Location = new Point(17, 91);
+            firstNameLabel.Text = "Όνομα: *";
+            this.firstNameTextBox.Location = new Point(122, 88);
+            this.firstNameTextBox.Size = new Size(210, 20);
+            fatherFirstNameLabel.AutoSize = true;
+            fatherFirstNameLabel.Location = new Point(17, 117);
+            fatherFirstNameLabel.Text = "Πατρώνυμο:";
+            this.fatherFirstNameTextBox.Location = new Point(122, 114);
+            this.fatherFirstNameTextBox.Size = new Size(210, 20);
+            identityNumberLabel.AutoSize = true;
+            identityNumberLabel.Location = new Point(17, 143);
+            identityNumberLabel.Text = "Α.Δ.Τ./Διαβατήριο:";
+            this.identityNumberTextBox.Location = new Point(122, 140);
+            this.identityNumberTextBox.Size = new Size(210, 20);
+            taxNumberLabel.AutoSize = true;
+            taxNumberLabel.Location = new Point(17, 169);
+            taxNumberLabel.Text = "Α.Φ.Μ.:";
+            this.taxNumberTextBox.Location = new Point(122, 166);
+            this.taxNumberTextBox.Size = new Size(210, 20);
+            mobilePhoneLabel.AutoSize = true;
+            mobilePhoneLabel.Location = new Point(17, 195);
+            mobilePhoneLabel.Text = "Κινητό:";
+            this.mobilePhoneTextBox.Location = new Point(122, 192);
+            this.mobilePhoneTextBox.Size = new Size(210, 20);
+            faxLabel.AutoSize = true;
+            faxLabel.Location = new Point(17, 221);
+            faxLabel.Text = "Φαξ:";
+            this.faxTextBox.Location = new Point(122, 218);
+            this.faxTextBox.Size = new Size(210, 20);
+            emailLabel.AutoSize = true;
+            emailLabel.Location = new Point(17, 247);
+            emailLabel.Text = "Email:";
+            this.emailTextBox.Location = new Point(122, 244);
+            this.emailTextBox.Size = new Size(210, 20);
+            this.homeGroupBox.Controls.AddRange(new Control[] { homeAddressLabel, this.homeAddressTextBox, homePostalCodeLabel, this.homePostalCodeTextBox, homeCityLabel, this.homeCityTextBox, homeCountryLabel, this.homeCountryTextBox, homePhoneLabel, this.homePhoneTextBox });
+            this.homeGroupBox.Location = new Point(350, 30);
+            this.homeGroupBox.Size = new Size(320, 150);
+            this.homeGroupBox.Text = "Οικία";
+            homeAddressLabel.AutoSize = true;
+            homeAddressLabel.Location = new Point(7, 21);
+            homeAddressLabel.Text = "Διεύθυνση:";
+            this.homeAddressTextBox.Location = new Point(85, 18);
+            this.homeAddressTextBox.Size = new Size(220, 20);
+            homePostalCodeLabel.AutoSize = true;
+            homePostalCodeLabel.Location = new Point(7, 47);
+            homePostalCodeLabel.Text = "Τ.Κ.:";
+            this.homePostalCodeTextBox.Location = new Point(85, 44);
+            this.homePostalCodeTextBox.Size = new Size(220, 20);
+            homeCityLabel.AutoSize = true;
+            homeCityLabel.Location = new Point(7, 73);
+            homeCityLabel.Text = "Πόλη:";
+            this.homeCityTextBox.Location = new Point(85, 70);
+            this.homeCityTextBox.Size = new Size(220, 20);
+            homeCountryLabel.AutoSize = true;
+            homeCountryLabel.Location = new Point(7, 99);
+            homeCountryLabel.Text = "Χώρα:";
+            this.homeCountryTextBox.Location = new Point(85, 96);
+            this.homeCountryTextBox.Size = new Size(220, 20);
+            homePhoneLabel.AutoSize = true;
+            homePhoneLabel.Location = new Point(7, 125);
+            homePhoneLabel.Text = "Τηλέφωνο:";
+            this.homePhoneTextBox.Location = new Point(85, 122);
+            this.homePhoneTextBox.Size = new Size(220, 20);
+            this.workGroupBox.Controls.AddRange(new Control[] { workAddressLabel, this.workAddressTextBox, workPostalCodeLabel, this.workPostalCodeTextBox, workCityLabel, this.workCityTextBox, workCountryLabel, this.workCountryTextBox, workPhoneLabel, this.workPhoneTextBox });
+            this.workGroupBox.Location = new Point(350, 184);
+            this.workGroupBox.Size = new Size(320, 150);
+            this.workGroupBox.Text = "Εργασία";
+            workAddressLabel.AutoSize = true;
+            workAddressLabel.Location = new Point(7, 21);
+            workAddressLabel.Text = "Διεύθυνση:";
+            this.workAddressTextBox.Location = new Point(85, 18);
+            this.workAddressTextBox.Size = new Size(220, 20);
+            workPostalCodeLabel.AutoSize = true;
+            workPostalCodeLabel.Location = new Point(7, 47);
+            workPostalCodeLabel.Text = "Τ.Κ.:";
+            this.workPostalCodeTextBox.Location = new Point(85, 44);
+            this.workPostalCodeTextBox.Size = new Size(220, 20);
+            workCityLabel.AutoSize = true;
+            workCityLabel.Location = new Point(7, 73);
+            workCityLabel.Text = "Πόλη:";
+            this.workCityTextBox.Location = new Point(85, 70);
+            this.workCityTextBox.Size = new Size(220, 20);
+            workCountryLabel.AutoSize = true;
+            workCountryLabel.Location = new Point(7, 99);
+            workCountryLabel.Text = "Χώρα:";
+            this.workCountryTextBox.Location = new Point(85, 96);
+            this.workCountryTextBox.Size = new Size(220, 20);
+            workPhoneLabel.AutoSize = true;
+            workPhoneLabel.Location = new Point(7, 125);
+            workPhoneLabel.Text = "Τηλέφωνο:";
+            this.workPhoneTextBox.Location = new Point(85, 122);
+            this.workPhoneTextBox.Size = new Size(220, 20);
+            notesLabel.AutoSize = true;
+            notesLabel.Location = new Point(17, 345);
+            notesLabel.Text = "Σημειώσεις:";
+            this.notesTextBox.Location = new Point(122, 342);
+            this.notesTextBox.Size = new Size(548, 60);
+            this.notesTextBox.Multiline = true;
+            this.notesTextBox.ScrollBars = ScrollBars.Vertical;
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(684, 416);
+            this.Controls.AddRange(new Control[] { customIDLabel, this.customIDTextBox, lastNameLabel, this.lastNameTextBox, firstNameLabel, this.firstNameTextBox, fatherFirstNameLabel, this.fatherFirstNameTextBox, identityNumberLabel, this.identityNumberTextBox, taxNumberLabel, this.taxNumberTextBox, mobilePhoneLabel, this.mobilePhoneTextBox, faxLabel, this.faxTextBox, emailLabel, this.emailTextBox, this.homeGroupBox, this.workGroupBox, notesLabel, this.notesTextBox });
+            this.Controls.Add(this.topRebar);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Πελάτης";
+            this.FormClosing += new FormClosingEventHandler(this.CustomerForm_FormClosing);
+            this.Load += new System.EventHandler(this.CustomerForm_Load);
+            this.KeyDown += new KeyEventHandler(this.CustomerForm_KeyDown);
+            ((System.ComponentModel.ISupportInitialize)(this.commandManager)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.topRebar)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.commandBar)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
+            this.topRebar.ResumeLayout(false);
+            this.homeGroupBox.ResumeLayout(false);
+            this.homeGroupBox.PerformLayout();
+            this.workGroupBox.ResumeLayout(false);
+            this.workGroupBox.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private Janus.Windows.UI.CommandBars.UICommandManager commandManager;
+        private Janus.Windows.UI.CommandBars.UIRebar topRebar;
+        private Janus.Windows.UI.CommandBars.UICommandBar commandBar;
+        private Janus.Windows.UI.CommandBars.UICommand saveAndCloseCmd;
+        private Janus.Windows.UI.CommandBars.UICommand saveAndNewCmd;
+        private Janus.Windows.UI.CommandBars.UICommand deleteCmd;
+        private Janus.Windows.UI.CommandBars.UICommand saveAndCloseLink;
+        private Janus.Windows.UI.CommandBars.UICommand saveAndNewLink;
+        private Janus.Windows.UI.CommandBars.UICommand deleteLink;
+        private ErrorProvider errorProvider;
+        private TextBox customIDTextBox;
+        private TextBox lastNameTextBox;
+        private TextBox firstNameTextBox;
+        private TextBox fatherFirstNameTextBox;
+        private TextBox identityNumberTextBox;
+        private TextBox taxNumberTextBox;
+        private TextBox mobilePhoneTextBox;
+        private TextBox faxTextBox;
+        private TextBox emailTextBox;
+        private GroupBox homeGroupBox;
+        private TextBox homeAddressTextBox;
+        private TextBox homePostalCodeTextBox;
+        private TextBox homeCityTextBox;
+        private TextBox homeCountryTextBox;
+        private TextBox homePhoneTextBox;
+        private GroupBox workGroupBox;
+        private TextBox workAddressTextBox;
+        private TextBox workPostalCodeTextBox;
+        private TextBox workCityTextBox;
+        private TextBox workCountryTextBox;
+        private TextBox workPhoneTextBox;
+        private TextBox notesTextBox;
+    }
+}
