@@ -208,6 +208,7 @@ namespace HotelDesk
                     "CONVERT(Parent(RoomsReservations).RoomNumber,'System.String'), Parent(RoomsReservations).RoomName)");
                 Computed("RoomCategoryName", typeof(string), "Parent(RoomsReservations).RoomCategoryName");
                 Computed("AgencyName", typeof(string), "Parent(AgenciesReservations).AgencyName");
+                Computed("AgencyCommission", typeof(decimal), "Parent(AgenciesReservations).Commission");
                 Computed("Debt", typeof(decimal), "ISNULL(Amount,0) - ISNULL(AdvanceAmount,0)");
                 // Its expression is set by Data when the program's DataSet is made.
                 Computed("ReservationTooltip", typeof(string), null);
@@ -274,6 +275,7 @@ namespace HotelDesk
                 Computed("ReceiptTypeName", typeof(string), "Parent(ReceiptTypesReceipts).ReceiptTypeName");
                 Computed("AgencyID", typeof(int), "Parent(ReservationsReceipts).AgencyID");
                 Computed("AgencyName", typeof(string), "Parent(ReservationsReceipts).AgencyName");
+                Computed("AgencyCommission", typeof(decimal), "Parent(ReservationsReceipts).AgencyCommission");
                 Computed("CustomerFullName", typeof(string), "Parent(ReservationsReceipts).CustomerFullName");
                 Computed("CustomerHomeAddress", typeof(string), "Parent(ReservationsReceipts).CustomerHomeAddress");
                 Computed("CustomerHomeCity", typeof(string), "Parent(ReservationsReceipts).CustomerHomeCity");
