@@ -231,7 +231,7 @@ namespace HotelDesk
 
             #region Grids
             const string reservationColumns =
-                "Column=ReservationID|Α/Α|50\nColumn=StartDate|Άφιξη|85\nColumn=EndDate|Αναχώρηση|85\n" +
+                "Column=ReservationID|Α/Α|50\nColumn=StartDate|Άφιξη|125\nColumn=EndDate|Αναχώρηση|125\n" +
                 "Column=CustomerFullName|Πελάτης|170\nColumn=RoomNumber|Δωμάτιο|65\nColumn=Subject|Τίτλος|150\n" +
                 "Column=Adults|Ενήλικες|60\nColumn=Children|Παιδιά|55\nColumn=AgencyName|Πρακτορείο|130\n" +
                 "Column=Amount|Ποσό|80\nColumn=AdvanceAmount|Προκαταβολή|85\nColumn=Debt|Υπόλοιπο|80\n" +
@@ -241,7 +241,7 @@ namespace HotelDesk
                 "Column=Beds|Κλίνες|60\nColumn=Price|Τιμή|80\nColumn=OutOfService|Εκτός λειτουργίας|110\nColumn=Notes|Σημειώσεις|250\nSort=RoomNumber\n";
             const string todayColumns =
                 "Column=ReservationID|Α/Α|45\nColumn=CustomerFullName|Πελάτης|160\nColumn=RoomNameOrNumber|Δωμάτιο|90\n" +
-                "Column=StartDate|Άφιξη|80\nColumn=EndDate|Αναχώρηση|80\nColumn=Adults|Ενήλικες|60\nColumn=Children|Παιδιά|55\nColumn=Debt|Υπόλοιπο|75\n";
+                "Column=StartDate|Άφιξη|120\nColumn=EndDate|Αναχώρηση|120\nColumn=Adults|Ενήλικες|60\nColumn=Children|Παιδιά|55\nColumn=Debt|Υπόλοιπο|75\n";
 
             this.customersGrid = new GridEX { Name = "customersGrid", DataSource = this.customersBindingSource, SettingsKey = "MainCustomersGrid", SelectionMode = Janus.Windows.GridEX.SelectionMode.MultipleSelection };
             this.customersGrid.Layouts.AddRange(new GridEXLayout[] {
@@ -432,9 +432,7 @@ namespace HotelDesk
 
             #region Form
             this.SuspendLayout();
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(1200, 780);
+            this.ClientSize = new Size(1240, 800);
             this.MinimumSize = new Size(800, 560);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Name = "MainForm";

@@ -130,7 +130,7 @@ namespace HotelDesk
             this.reservationCmbBox.Size = new Size(230, 20);
             reservationCmbBox_DesignTimeLayout.LayoutString = "Table=Reservations|Κρατήσεις\r\nColumn=ReservationID|Αρ.|50\r\n" +
                 "Column=CustomerFullName|Πελάτης|170\r\nColumn=RoomNameOrNumber|Δωμάτιο|70\r\n" +
-                "Column=StartDate|Άφιξη|80\r\nColumn=EndDate|Αναχώρηση|80\r\nSort=StartDate";
+                "Column=StartDate|Άφιξη|100\r\nColumn=EndDate|Αναχώρηση|100\r\nSort=StartDate";
             this.reservationCmbBox.DesignTimeLayout = reservationCmbBox_DesignTimeLayout;
             this.reservationCmbBox.DisplayMember = "ReservationID";
             this.reservationCmbBox.ValueMember = "ReservationID";

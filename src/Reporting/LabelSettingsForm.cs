@@ -51,7 +51,7 @@ namespace HotelDesk.Reporting
             NumericUpDown num = new NumericUpDown
             {
                 Minimum = min, Maximum = max, DecimalPlaces = decimals, Increment = decimals == 0 ? 1 : 0.5m,
-                Location = new Point(238, top), Size = new Size(80, 20), TextAlign = HorizontalAlignment.Right,
+                Location = new Point(228, top), Size = new Size(90, 20),
             };
             num.Value = Math.Max(min, Math.Min(max, value));
             Controls.Add(num);

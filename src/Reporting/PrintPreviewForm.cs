@@ -33,6 +33,7 @@ namespace HotelDesk.Reporting
             toolStrip.Items.Add(new ToolStripSeparator());
             toolStrip.Items.Add(new ToolStripLabel("Ζουμ:"));
             zoomCmbBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            zoomCmbBox.Width = 140;
             zoomCmbBox.Items.AddRange(new object[] { "Ολόκληρη σελίδα", "50%", "75%", "100%", "150%", "200%" });
             zoomCmbBox.SelectedIndex = 0;
             zoomCmbBox.SelectedIndexChanged += (s, e) => SetZoom();

@@ -18,11 +18,10 @@ namespace C1.C1Report
     internal static class ReportWriters
     {
         /// <summary>
-        /// Draws a page with its top-left corner at the Graphics origin, one point per 20 twips. For a real
-        /// printer the text goes as outlines: Mono's printing path (cairo PostScript, then cups-pdf) drops
-        /// some Greek glyphs otherwise.
+        /// Draws a page with its top-left corner at the Graphics origin, one point per 20 twips. Text goes as
+        /// outlines: Mono's printing path (cairo PostScript, then cups-pdf) drops some Greek glyphs otherwise.
         /// </summary>
-        public static void Draw(Graphics g, ReportPage page, bool textAsPaths)
+        public static void Draw(Graphics g, ReportPage page)
         {
             GraphicsState state = g.Save();
             // World units are points; the page unit is small because libgdiplus also outlines every filled
@@ -30,7 +29,7 @@ namespace C1.C1Report
             g.PageUnit = GraphicsUnit.Document;
             g.PageScale = 1f;
             g.ScaleTransform(300f / 72, 300f / 72);
-            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
             using (Pen pen = new Pen(Color.Black, 0.5f))
             {
                 foreach (ReportItem item in page.Items)
@@ -61,17 +60,10 @@ namespace C1.C1Report
                         {
                             format.Alignment = item.Align == "Right" ? StringAlignment.Far : item.Align == "Center" ? StringAlignment.Center : StringAlignment.Near;
                             RectangleF text = new RectangleF(rc.X + (float)item.PadLeft / 20, rc.Y + (float)item.PadTop / 20, rc.Width - (float)(item.PadLeft + item.PadRight) / 20, rc.Height - (float)item.PadTop / 20);
-                            if (textAsPaths)
+                            using (GraphicsPath path = new GraphicsPath())
                             {
-                                using (GraphicsPath path = new GraphicsPath())
-                                {
-                                    path.AddString(item.Text, font.FontFamily, (int)style, item.FontSize, text, format);
-                                    g.FillPath(Brushes.Black, path);
-                                }
-                            }
-                            else
-                            {
-                                g.DrawString(item.Text, font, Brushes.Black, text, format);
+                                path.AddString(item.Text, font.FontFamily, (int)style, item.FontSize, text, format);
+                                g.FillPath(Brushes.Black, path);
                             }
                         }
                     }

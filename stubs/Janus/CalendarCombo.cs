@@ -1,6 +1,7 @@
 // Stand-in for the Janus Systems date picker (Janus.Windows.CalendarCombo), built on a WinForms DateTimePicker.
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Janus.Windows.CalendarCombo
@@ -30,7 +31,7 @@ namespace Janus.Windows.CalendarCombo
     /// </summary>
     public class CalendarCombo : Control
     {
-        private readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill };
+        private readonly DateTimePicker picker = new DateTimePicker { Dock = DockStyle.Fill, Format = DateTimePickerFormat.Custom };
         private DateTime value = DateTime.Today;
         private DateTime minDate = DateTimePicker.MinimumDateTime;
         private DateFormat dateFormat = DateFormat.Short;
@@ -48,8 +49,8 @@ namespace Janus.Windows.CalendarCombo
             // Mono does not report the check box through ValueChanged, so clicks and keys look at it
             // too; using an empty picker also brings its date back. This runs after the event so
             // that the picker is not restyled while handling it.
-            picker.MouseUp += (s, e) => BeginInvoke(new Action(() => TakePickerState(false)));
-            picker.KeyUp += (s, e) => BeginInvoke(new Action(() => TakePickerState(false)));
+            picker.MouseUp += (s, e) => TakePickerStateLater();
+            picker.KeyUp += (s, e) => TakePickerStateLater();
             Sync();
         }
 
@@ -162,12 +163,12 @@ namespace Janus.Windows.CalendarCombo
                     picker.Value = Clamp(value);
                 if (picker.MinDate != Clamp(minDate))
                     picker.MinDate = Clamp(minDate);
-                DateTimePickerFormat format = isNullDate || dateFormat == DateFormat.Custom ? DateTimePickerFormat.Custom : dateFormat == DateFormat.Long ? DateTimePickerFormat.Long : DateTimePickerFormat.Short;
-                if (picker.Format != format)
-                    picker.Format = format;
-                string custom = isNullDate ? " " : customFormat;
-                if (format == DateTimePickerFormat.Custom && picker.CustomFormat != custom)
-                    picker.CustomFormat = custom;
+                // The picker keeps the Custom format, because changing Format under Mono loses the
+                // keyboard focus; the shown pattern goes through CustomFormat instead.
+                DateTimeFormatInfo info = CultureInfo.CurrentCulture.DateTimeFormat;
+                string pattern = isNullDate ? " " : dateFormat == DateFormat.Custom ? customFormat : dateFormat == DateFormat.Long ? info.LongDatePattern : info.ShortDatePattern;
+                if (picker.CustomFormat != pattern)
+                    picker.CustomFormat = pattern;
             }
             finally
             {
@@ -180,6 +181,12 @@ namespace Janus.Windows.CalendarCombo
             if (date < DateTimePicker.MinimumDateTime)
                 return DateTimePicker.MinimumDateTime;
             return date > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : date;
+        }
+
+        private void TakePickerStateLater()
+        {
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(new Action(() => TakePickerState(false)));
         }
 
         private void TakePickerState(bool valueChanged)

@@ -31,7 +31,7 @@ namespace Janus.Windows.GridEX
         private PropertyDescriptorCollection props;
         private string propsSignature, autoSignature;
         private GridEXTable rootTable;
-        private bool dirty = true, columnsDirty = true, posted, building, initializing;
+        private bool dirty = true, columnsDirty = true, posted, building, initializing, selecting, selectionPosted;
         private int recordCount;
         private SelectionMode selectionMode;
         private InheritableBoolean rowHeaders;
@@ -68,7 +68,7 @@ namespace Janus.Windows.GridEX
             };
             view.SelectionChanged += (s, e) =>
             {
-                if (!building)
+                if (!building && !selecting)
                     SelectionChanged?.Invoke(this, EventArgs.Empty);
             };
             view.KeyDown += View_KeyDown;
@@ -223,7 +223,7 @@ namespace Janus.Windows.GridEX
             get
             {
                 EnsureRows();
-                return new GridEXSelectedItemCollection(this, view.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i));
+                return new GridEXSelectedItemCollection(this, () => view.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i));
             }
         }
 
@@ -389,8 +389,21 @@ namespace Janus.Windows.GridEX
         internal void SelectPosition(int position)
         {
             EnsureRows();
-            if (position >= 0 && position < view.RowCount)
-                view.Rows[position].Selected = true;
+            if (position < 0 || position >= view.RowCount || view.Rows[position].Selected)
+                return;
+            // Callers add rows one by one (Ctrl+A), so SelectionChanged is raised once afterwards.
+            selecting = true;
+            view.Rows[position].Selected = true;
+            selecting = false;
+            if (!selectionPosted && IsHandleCreated)
+            {
+                selectionPosted = true;
+                BeginInvoke((Action)(() =>
+                {
+                    selectionPosted = false;
+                    SelectionChanged?.Invoke(this, EventArgs.Empty);
+                }));
+            }
         }
 
         /// <summary>The shown columns that hold data, in order.</summary>
@@ -509,6 +522,13 @@ namespace Janus.Windows.GridEX
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && list is IBindingList bindingList)
+                bindingList.ListChanged -= List_ListChanged;
+            base.Dispose(disposing);
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
@@ -534,8 +554,8 @@ namespace Janus.Windows.GridEX
                 return;
             building = true;
             int oldCount = recordCount;
-            List<object> oldSelection = view.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index < shownRows.Count)
-                .Select(r => shownRows[r.Index]).Select(r => r.RowType == RowType.Record ? KeyOf(r.DataRow) : r.GroupValue).ToList();
+            HashSet<object> oldSelection = new HashSet<object>(view.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index < shownRows.Count)
+                .Select(r => shownRows[r.Index]).Select(r => r.RowType == RowType.Record ? KeyOf(r.DataRow) : r.GroupValue));
             int oldCurrent = view.CurrentCell?.RowIndex ?? -1;
             object current = oldCurrent >= 0 && oldCurrent < shownRows.Count ? shownRows[oldCurrent] : null;
             current = current is GridEXRow currentRow ? (currentRow.RowType == RowType.Record ? KeyOf(currentRow.DataRow) : currentRow.GroupValue) : null;

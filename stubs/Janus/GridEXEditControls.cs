@@ -21,7 +21,7 @@ namespace Janus.Windows.GridEX.EditControls
         private IList list;
         private GridEXLayout designTimeLayout;
         private object lastValue;
-        private bool filling;
+        private bool dirty, posted, filling;
 
         public MultiColumnCombo()
         {
@@ -29,6 +29,7 @@ namespace Janus.Windows.GridEX.EditControls
             combo.Dock = DockStyle.Top;
             combo.DrawMode = DrawMode.OwnerDrawFixed;
             combo.DrawItem += Combo_DrawItem;
+            combo.DropDown += (s, e) => EnsureItems();
             combo.SelectedIndexChanged += (s, e) =>
             {
                 if (!filling)
@@ -40,7 +41,12 @@ namespace Janus.Windows.GridEX.EditControls
 
         public event EventHandler ValueChanged;
 
-        public string DisplayMember { get; set; }
+        public string DisplayMember
+        {
+            get { return combo.DisplayMember; }
+            set { combo.DisplayMember = value; }
+        }
+
         public string ValueMember { get; set; }
         public ComboStyle ComboStyle { get; set; }
         public bool SelectInDataSource { get; set; }
@@ -73,35 +79,36 @@ namespace Janus.Windows.GridEX.EditControls
             list = GridEX.ResolveList(dataSource, dataMember);
             if (list is IBindingList newList)
                 newList.ListChanged += List_ListChanged;
-            Fill();
+            dirty = true;
+            EnsureItems();
         }
 
         /// <summary>The ValueMember value of the selected row, or null when none is selected.</summary>
         public object Value
         {
-            get { return combo.SelectedIndex >= 0 ? ValueOf(combo.SelectedItem) : null; }
+            get
+            {
+                EnsureItems();
+                return combo.SelectedIndex >= 0 ? ValueOf(combo.SelectedItem) : null;
+            }
             set
             {
-                int index = -1;
-                if (value != null && !(value is DBNull))
-                {
-                    for (int i = 0; i < combo.Items.Count && index < 0; i++)
-                    {
-                        object itemValue = ValueOf(combo.Items[i]);
-                        if (Equals(itemValue, value) || (itemValue != null && itemValue.ToString() == value.ToString()))
-                            index = i;
-                    }
-                }
-                combo.SelectedIndex = index;
+                EnsureItems();
+                Select(value);
                 RaiseIfChanged();
             }
         }
 
         public int SelectedIndex
         {
-            get { return combo.SelectedIndex; }
+            get
+            {
+                EnsureItems();
+                return combo.SelectedIndex;
+            }
             set
             {
+                EnsureItems();
                 combo.SelectedIndex = value >= -1 && value < combo.Items.Count ? value : -1;
                 RaiseIfChanged();
             }
@@ -110,7 +117,11 @@ namespace Janus.Windows.GridEX.EditControls
         /// <summary>The selected list item (a DataRowView for DataTable and DataSet sources).</summary>
         public object SelectedItem
         {
-            get { return combo.SelectedItem; }
+            get
+            {
+                EnsureItems();
+                return combo.SelectedItem;
+            }
             set { SelectedIndex = value == null ? -1 : combo.Items.IndexOf(value); }
         }
 
@@ -122,7 +133,7 @@ namespace Janus.Windows.GridEX.EditControls
 
         public void EndInit()
         {
-            Fill();
+            EnsureItems();
         }
 
         protected override void OnResize(EventArgs e)
@@ -132,20 +143,59 @@ namespace Janus.Windows.GridEX.EditControls
                 Height = combo.Height;
         }
 
-        private void List_ListChanged(object sender, ListChangedEventArgs e) => Fill();
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && list is IBindingList bindingList)
+                bindingList.ListChanged -= List_ListChanged;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>The items are refilled soon after the list changes, or at once when read.</summary>
+        private void List_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            dirty = true;
+            if (!posted && IsHandleCreated)
+            {
+                posted = true;
+                BeginInvoke((Action)(() =>
+                {
+                    posted = false;
+                    EnsureItems();
+                }));
+            }
+        }
 
         /// <summary>Refills the items, keeping the selected value.</summary>
-        private void Fill()
+        private void EnsureItems()
         {
-            object value = Value;
+            if (!dirty || filling)
+                return;
+            dirty = false;
             filling = true;
+            object value = combo.SelectedIndex >= 0 ? ValueOf(combo.SelectedItem) : null;
             combo.BeginUpdate();
             combo.Items.Clear();
             if (list != null)
                 combo.Items.AddRange(list.Cast<object>().ToArray());
             combo.EndUpdate();
+            Select(value);
             filling = false;
-            Value = value;
+            RaiseIfChanged();
+        }
+
+        private void Select(object value)
+        {
+            int index = -1;
+            if (value != null && !(value is DBNull))
+            {
+                for (int i = 0; i < combo.Items.Count && index < 0; i++)
+                {
+                    object itemValue = ValueOf(combo.Items[i]);
+                    if (Equals(itemValue, value) || (itemValue != null && itemValue.ToString() == value.ToString()))
+                        index = i;
+                }
+            }
+            combo.SelectedIndex = index;
         }
 
         private void RaiseIfChanged()

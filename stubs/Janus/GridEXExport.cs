@@ -48,12 +48,12 @@ namespace Janus.Windows.GridEX.Export
 
                 string name = new string((GridEX.RootTable?.Caption ?? "Sheet1").Select(c => "[]:*?/\\".IndexOf(c) >= 0 ? ' ' : c).ToArray());
                 w.WriteStartElement("", "Worksheet", Ss);
-                w.WriteAttributeString("Name", Ss, name.Length > 31 ? name.Substring(0, 31) : name);
+                w.WriteAttributeString("ss", "Name", Ss, name.Length > 31 ? name.Substring(0, 31) : name);
                 w.WriteStartElement("", "Table", Ss);
                 foreach (GridEXColumn column in columns)
                 {
                     w.WriteStartElement("", "Column", Ss);
-                    w.WriteAttributeString("Width", Ss, (column.Width * 0.75).ToString(CultureInfo.InvariantCulture));
+                    w.WriteAttributeString("ss", "Width", Ss, (column.Width * 0.75).ToString(CultureInfo.InvariantCulture));
                     w.WriteEndElement();
                 }
                 w.WriteStartElement("", "Row", Ss);
@@ -82,9 +82,9 @@ namespace Janus.Windows.GridEX.Export
         private static void WriteStyle(XmlWriter w, string id, string element, string attribute, string value)
         {
             w.WriteStartElement("", "Style", Ss);
-            w.WriteAttributeString("ID", Ss, id);
+            w.WriteAttributeString("ss", "ID", Ss, id);
             w.WriteStartElement("", element, Ss);
-            w.WriteAttributeString(attribute, Ss, value);
+            w.WriteAttributeString("ss", attribute, Ss, value);
             w.WriteEndElement();
             w.WriteEndElement();
         }
@@ -121,9 +121,9 @@ namespace Janus.Windows.GridEX.Export
         {
             w.WriteStartElement("", "Cell", Ss);
             if (style != null)
-                w.WriteAttributeString("StyleID", Ss, style);
+                w.WriteAttributeString("ss", "StyleID", Ss, style);
             w.WriteStartElement("", "Data", Ss);
-            w.WriteAttributeString("Type", Ss, type);
+            w.WriteAttributeString("ss", "Type", Ss, type);
             w.WriteString(text ?? "");
             w.WriteEndElement();
             w.WriteEndElement();

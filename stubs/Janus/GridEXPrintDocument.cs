@@ -34,8 +34,11 @@ namespace Janus.Windows.GridEX
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
+            // Everything is drawn in points: Mono's printer surface places text in points whatever
+            // the page unit, so shapes and text only line up when the unit is Point.
             Graphics g = e.Graphics;
-            Rectangle margins = e.MarginBounds;
+            g.PageUnit = GraphicsUnit.Point;
+            RectangleF margins = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
             Font font = GridEX?.Font ?? SystemFonts.DefaultFont;
             page++;
             using (Font bold = new Font(font, FontStyle.Bold))
@@ -48,7 +51,8 @@ namespace Janus.Windows.GridEX
                 g.DrawString(title, titleFont, Brushes.Black, margins.Left, y);
                 y += titleFont.GetHeight(g) + 8;
 
-                float scale = Math.Min(1f, margins.Width / (float)Math.Max(1, columns.Sum(c => c.Width)));
+                // Column widths are screen pixels, 0.75 pt each at 96 dpi.
+                float scale = Math.Min(0.75f, margins.Width / Math.Max(1, columns.Sum(c => c.Width)));
                 float width = columns.Sum(c => c.Width) * scale;
                 Color headerColor = TranslateSystemColors || GridEX == null ? Color.LightGray : GridEX.HeaderBackColor;
                 Color groupColor = TranslateSystemColors || GridEX == null ? Color.Gainsboro : GridEX.GroupBackColor;

@@ -277,29 +277,32 @@ namespace Janus.Windows.GridEX
         public GridEXRow GetRow() => grid.GetRow(Position);
     }
 
+    /// <summary>The selected rows by position, read from the grid when first used.</summary>
     public class GridEXSelectedItemCollection : IEnumerable<GridEXSelectedItem>
     {
         private readonly GridEX grid;
-        private readonly List<GridEXSelectedItem> items;
+        private readonly Func<IEnumerable<int>> positions;
+        private List<GridEXSelectedItem> items;
 
-        internal GridEXSelectedItemCollection(GridEX grid, IEnumerable<int> positions)
+        internal GridEXSelectedItemCollection(GridEX grid, Func<IEnumerable<int>> positions)
         {
             this.grid = grid;
-            items = positions.Select(p => new GridEXSelectedItem(grid, p)).ToList();
+            this.positions = positions;
         }
 
-        public int Count => items.Count;
-        public GridEXSelectedItem this[int index] => items[index];
+        private List<GridEXSelectedItem> Items => items ?? (items = positions().Select(p => new GridEXSelectedItem(grid, p)).ToList());
+
+        public int Count => Items.Count;
+        public GridEXSelectedItem this[int index] => Items[index];
 
         /// <summary>Selects the row at this position as well.</summary>
         public void Add(int position)
         {
             grid.SelectPosition(position);
-            if (position >= 0 && items.All(i => i.Position != position))
-                items.Add(new GridEXSelectedItem(grid, position));
+            items = null;
         }
 
-        public IEnumerator<GridEXSelectedItem> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+        public IEnumerator<GridEXSelectedItem> GetEnumerator() => Items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => Items.GetEnumerator();
     }
 }

@@ -95,7 +95,10 @@ namespace Janus.Windows.Ribbon
         protected void Sync()
         {
             foreach (ToolStripItem item in items)
+            {
                 SyncItem(item);
+                (item.Owner?.Parent as RibbonGroupPanel)?.FitWidth();
+            }
         }
 
         internal virtual void SyncItem(ToolStripItem item)
@@ -121,13 +124,16 @@ namespace Janus.Windows.Ribbon
         {
             if (place == CommandPlace.Menu)
                 return new ToolStripMenuItem();
-            // Large ribbon buttons: the image (if any) above the text.
-            return new ToolStripButton { TextImageRelation = TextImageRelation.ImageAboveText, Padding = place == CommandPlace.Group ? new Padding(4, 8, 4, 8) : Padding.Empty };
+            // Large ribbon buttons: the image (if any) above the text, which breaks into two lines.
+            return new ToolStripButton { TextImageRelation = TextImageRelation.ImageAboveText, Tag = place, Margin = new Padding(0, 1, 0, 1) };
         }
 
         internal override void SyncItem(ToolStripItem item)
         {
             base.SyncItem(item);
+            int space = Text.IndexOf(' ');
+            if (CommandPlace.Group.Equals(item.Tag) && space > 0)
+                item.Text = Text.Substring(0, space) + "\n" + Text.Substring(space + 1);
             item.Image = image;
             item.DisplayStyle = image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
         }
@@ -258,7 +264,7 @@ namespace Janus.Windows.Ribbon
 
         public Ribbon()
         {
-            tabStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, CanOverflow = false, Renderer = tabRenderer, Padding = new Padding(6, 2, 0, 0) };
+            tabStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, CanOverflow = false, Renderer = tabRenderer, Padding = new Padding(6, 2, 0, 0), ShowItemToolTips = false };
             Tabs = new RibbonCollection<RibbonTab>(AddTab);
             Controls.Add(body);
             Controls.Add(tabStrip);
@@ -398,7 +404,7 @@ namespace Janus.Windows.Ribbon
 
         internal RibbonGroupPanel()
         {
-            Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None, AutoSize = false, CanOverflow = false, Location = new Point(2, 2), Height = 54, Renderer = renderer, ShowItemToolTips = false };
+            Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None, AutoSize = false, CanOverflow = false, Location = new Point(2, 2), Height = 54, Renderer = renderer, ShowItemToolTips = false, Font = DefaultFont };
             Controls.Add(Strip);
             Controls.Add(Caption);
             Height = 76;
@@ -417,14 +423,19 @@ namespace Janus.Windows.Ribbon
             Caption.ForeColor = RibbonColors.TextOn(Caption.BackColor);
         }
 
-        private void FitWidth()
+        internal void FitWidth()
         {
             int width = Strip.Padding.Horizontal + 4;
             foreach (ToolStripItem item in Strip.Items)
                 if (item.Available)
                     width += item.GetPreferredSize(Size.Empty).Width + item.Margin.Horizontal;
-            Strip.Width = width;
             Width = Math.Max(width, TextRenderer.MeasureText(Caption.Text, Caption.Font).Width + 8) + 4;
+            if (Strip.Width != width)
+            {
+                // Items shown after the last layout get their place only in a layout at the new width.
+                Strip.Width = width;
+                Strip.PerformLayout();
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
