@@ -279,9 +279,9 @@ namespace HotelDesk
             foreach (GridEX grid in new GridEX[] { this.customersGrid, this.roomsGrid, this.reservationsGrid, this.todayArrivalsGrid, this.todayDeparturesGrid, this.expensesGrid, this.receiptsGrid, this.agenciesGrid })
             {
                 grid.CurrentLayout = grid.Layouts[0];
-                // Records are changed through the dialogs and the Delete command, which save at once.
+                // Records are changed through the dialogs; the Delete key asks first (DeletingRecords).
                 grid.AllowEdit = Janus.Windows.GridEX.InheritableBoolean.False;
-                grid.AllowDelete = Janus.Windows.GridEX.InheritableBoolean.False;
+                grid.AllowDelete = grid == this.todayArrivalsGrid || grid == this.todayDeparturesGrid ? Janus.Windows.GridEX.InheritableBoolean.False : Janus.Windows.GridEX.InheritableBoolean.True;
                 grid.GroupByBoxVisible = false;
                 grid.VisualStyleManager = this.visualStyleManager;
                 grid.Dock = DockStyle.Fill;

@@ -538,6 +538,9 @@ namespace Janus.Windows.GridEX
 
         private object GetValue(object item, string key)
         {
+            // A row deleted or removed before the pending rebuild has nothing left to show.
+            if (item is DataRowView view && (view.Row.RowState == DataRowState.Deleted || view.Row.RowState == DataRowState.Detached))
+                return null;
             PropertyDescriptor property = props?.Find(key, false);
             if (property != null)
                 return property.GetValue(item);
@@ -867,8 +870,16 @@ namespace Janus.Windows.GridEX
             DeletingRecords?.Invoke(this, e);
             if (e.Cancel)
                 return;
-            foreach (GridEXRow row in rows)
-                row.Delete();
+            try
+            {
+                foreach (GridEXRow row in rows)
+                    row.Delete();
+            }
+            catch (Exception ex)
+            {
+                // As the grid does for any data error: the row stays and the reason is shown.
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void View_MouseDown(object sender, MouseEventArgs e)

@@ -16,6 +16,7 @@ namespace Janus.Windows.GridEX
         private List<GridEXColumn> columns;
         private List<GridEXRow> rows;
         private int nextRow, page;
+        private bool inPoints;
 
         public GridEX GridEX { get; set; }
 
@@ -29,16 +30,22 @@ namespace Janus.Windows.GridEX
             rows = GridEX?.ExportRows() ?? new List<GridEXRow>();
             nextRow = 0;
             page = 0;
+            // Mono's printer surface places text in points whatever the page unit, so a real print
+            // under Mono is drawn in points; a preview, and .NET, use the default hundredths of an inch.
+            inPoints = Type.GetType("Mono.Runtime") != null && e.PrintAction != PrintAction.PrintToPreview && !(PrintController?.IsPreview ?? false);
         }
 
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            // Everything is drawn in points: Mono's printer surface places text in points whatever
-            // the page unit, so shapes and text only line up when the unit is Point.
             Graphics g = e.Graphics;
-            g.PageUnit = GraphicsUnit.Point;
-            RectangleF margins = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+            float unit = 1f;
+            if (inPoints)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                unit = 0.72f;
+            }
+            RectangleF margins = new RectangleF(e.MarginBounds.X * unit, e.MarginBounds.Y * unit, e.MarginBounds.Width * unit, e.MarginBounds.Height * unit);
             Font font = GridEX?.Font ?? SystemFonts.DefaultFont;
             page++;
             using (Font bold = new Font(font, FontStyle.Bold))
@@ -51,8 +58,8 @@ namespace Janus.Windows.GridEX
                 g.DrawString(title, titleFont, Brushes.Black, margins.Left, y);
                 y += titleFont.GetHeight(g) + 8;
 
-                // Column widths are screen pixels, 0.75 pt each at 96 dpi.
-                float scale = Math.Min(0.75f, margins.Width / Math.Max(1, columns.Sum(c => c.Width)));
+                // Column widths are screen pixels at 96 dpi.
+                float scale = Math.Min(unit * 100f / 96f, margins.Width / Math.Max(1, columns.Sum(c => c.Width)));
                 float width = columns.Sum(c => c.Width) * scale;
                 Color headerColor = TranslateSystemColors || GridEX == null ? Color.LightGray : GridEX.HeaderBackColor;
                 Color groupColor = TranslateSystemColors || GridEX == null ? Color.Gainsboro : GridEX.GroupBackColor;
