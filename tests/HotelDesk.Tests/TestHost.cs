@@ -20,6 +20,7 @@ namespace HotelDesk.Tests
         static readonly string pathFile = Globals.Application.DataPath + "DatabaseFilePath.txt";
         static readonly Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
         static readonly Timer timer = new Timer { Interval = 50 };
+        static readonly Dictionary<Form, DateTime> unanswered = new Dictionary<Form, DateTime>();
         public static readonly List<string> Messages = new List<string>();
 
         static TestHost()
@@ -108,12 +109,16 @@ namespace HotelDesk.Tests
                     answers.Dequeue();
                     form.Tag = "answered";
                 }
-                else if (form.GetType().Name == "MessageBoxForm")
+                else if (form.GetType().Name == "MessageBoxForm" || unanswered.TryGetValue(form, out DateTime seen) && DateTime.Now - seen > TimeSpan.FromSeconds(10))
                 {
-                    // A message nobody expected is closed too, so that a test fails on its assertions
+                    // A window nobody expected is closed too, so that a test fails on its assertions
                     // instead of hanging.
                     form.Tag = "answered";
                     form.DialogResult = DialogResult.Cancel;
+                }
+                else if (!unanswered.ContainsKey(form))
+                {
+                    unanswered[form] = DateTime.Now;
                 }
             }
         }
