@@ -25,6 +25,10 @@ namespace HotelDesk.Tests
 
         static TestHost()
         {
+            // The runner gives the tests' domain a base folder without the trailing separator that the
+            // program's own domain has, and the program appends file names to it.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
             // The program's own start writes this file on a first run; the tests give it back as it was.
             string saved = File.Exists(pathFile) ? File.ReadAllText(pathFile) : null;
             Directory.CreateDirectory(Globals.Application.DataPath);
@@ -37,15 +41,8 @@ namespace HotelDesk.Tests
             timer.Start();
         }
 
-        public static string SourceFolder
-        {
-            get
-            {
-                string folder = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(folder, "HotelDesk.sln"))) folder = Path.GetDirectoryName(folder.TrimEnd('/'));
-                return folder;
-            }
-        }
+        /// <summary>The checkout the tests were built from.</summary>
+        public static string SourceFolder => typeof(TestHost).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "SourceFolder").Value;
 
         static string NewDatabaseFolder()
         {
@@ -99,6 +96,8 @@ namespace HotelDesk.Tests
         {
             foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
             {
+                // Mono's forms fail when the finalizer thread disposes them at the end of the run.
+                GC.SuppressFinalize(form);
                 if (!form.Modal || !form.Visible || form.Tag as string == "answered") continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
