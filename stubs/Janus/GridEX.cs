@@ -18,7 +18,13 @@ namespace Janus.Windows.GridEX
     /// </summary>
     public class GridEX : UserControl, ISupportInitialize, Janus.Windows.Common.IColorSchemeClient
     {
-        private readonly DataGridView view = new DataGridView();
+        private readonly DataGridView view = new InnerView();
+
+        /// <summary>Ctrl+A is the program's (it selects the records only), not the inner view's select-all.</summary>
+        private sealed class InnerView : DataGridView
+        {
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Control && e.KeyCode == Keys.A || base.ProcessDataGridViewKey(e);
+        }
         private readonly Panel filterBar = new Panel();
         private readonly TextBox filterBox = new TextBox();
         private readonly GridEXLayout autoLayout = new GridEXLayout();

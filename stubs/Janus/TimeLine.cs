@@ -663,24 +663,20 @@ namespace Janus.Windows.TimeLine
         }
 
         /// <summary>
-        /// Applies a drop. A move to another room asks DroppingItem first (a move inside the room goes straight through), then
-        /// writes the room, start and end, and raises ItemDropped and ItemChanged.
+        /// Applies a drop. It asks DroppingItem first, then writes the room, start and end, and raises ItemDropped and
+        /// ItemChanged.
         /// </summary>
         private void Drop(TimeLineItem item, TimeLineGroupRow group, DateTime start, DateTime end)
         {
             bool newGroup = !string.IsNullOrEmpty(groupMember) && GroupKeyOf(item) != GroupKey(group.Value);
-            if (!newGroup && start == item.StartTime && end == item.EndTime)
+            if (!newGroup && start == item.StartTime && end == item.EndTime || newGroup && GroupKey(group.Value) == "")
+                return;
+            DroppingItemEventArgs args = new DroppingItemEventArgs(item, group, start, end);
+            DroppingItem?.Invoke(this, args);
+            if (args.Cancel)
                 return;
             if (newGroup)
-            {
-                if (GroupKey(group.Value) == "")
-                    return;
-                DroppingItemEventArgs args = new DroppingItemEventArgs(item, group, start, end);
-                DroppingItem?.Invoke(this, args);
-                if (args.Cancel)
-                    return;
                 item.SetValue(groupMember, group.Value);
-            }
             item.Move(start, end);
             ItemDropped?.Invoke(this, new ItemEventArgs(item));
             ItemChanged?.Invoke(this, new ItemChangeEventArgs(item));

@@ -168,25 +168,25 @@ namespace HotelDesk.Tests
             StartTests.Call(plan, "OnDoubleClick", EventArgs.Empty);
         }
 
-        /// <summary>Runs open, which shows a modal window that match picks; act then works in it from its own message loop.</summary>
-        internal static void Dialog(Action open, Func<Form, bool> match, Action<Form> act)
+        /// <summary>
+        /// Runs open, which shows a modal window that match picks; act then works in it from its own message loop.
+        /// True when the window closed by itself during act (else it is closed with Cancel afterwards).
+        /// </summary>
+        internal static bool Dialog(Action open, Func<Form, bool> match, Action<Form> act)
         {
             Exception error = null;
-            bool shown = false;
+            bool shown = false, closed = false, closedByAct = false;
             TestHost.Answer(f =>
             {
                 if (!match(f)) return false;
                 shown = true;
+                f.FormClosed += (s, e) => closed = true;
                 f.BeginInvoke((Action)(() =>
                 {
                     try { act(f); }
                     catch (Exception e) { error = e; }
-                    if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
-                    if (f.Visible && f.DialogResult == DialogResult.None)
-                    {
-                        error = error ?? new Exception("The dialog did not close.");
-                        f.DialogResult = DialogResult.Cancel;
-                    }
+                    closedByAct = closed;
+                    if (!closed && f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
                 }));
                 return true;
             });
@@ -194,9 +194,10 @@ namespace HotelDesk.Tests
             TestHost.DoEvents(100);
             Assert.True(shown, "The dialog did not open.");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            return closedByAct;
         }
 
-        internal static void Dialog<T>(Action open, Action<T> act) where T : Form => Dialog(open, f => f is T, f => act((T)f));
+        internal static bool Dialog<T>(Action open, Action<T> act) where T : Form => Dialog(open, f => f is T, f => act((T)f));
 
         internal static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
@@ -365,11 +366,12 @@ namespace HotelDesk.Tests
             File.Delete(file);
 
             Key(grid, Keys.Control | Keys.A);
-            Assert.Equal(3, grid.SelectedItems.Count);
+            var selected = grid.SelectedItems.Select(i => i.GetRow().RowType).ToArray();
             TestHost.AnswerMessage(DialogResult.No);
             Key(grid, Keys.Delete);
             Assert.Equal(new[] { Resources.DeleteDataConfirmationMessage }, TestHost.Messages);
             Assert.Equal(3, grid.RecordCount);
+            Assert.Equal(3, selected.Count(t => t == RowType.Record));
         });
 
         [Fact]

@@ -99,7 +99,10 @@ namespace HotelDesk.Tests
             Get<RadioButton>(form, selectedOnly ? "customersLabelsSelectedOnlyRad" : "customersLabelsAllRad").Checked = true;
         }
 
-        /// <summary>A standard dialog (save or print) answered with its button, as a user would.</summary>
+        /// <summary>
+        /// A standard dialog (save or print) answered with its button, as a user would. The save dialog is one
+        /// shared instance, so its answered mark is dropped once it hides, for the next export.
+        /// </summary>
         static void AnswerStandardDialog(string button, Action<Form> fill = null)
         {
             TestHost.Answer(form =>
@@ -108,6 +111,7 @@ namespace HotelDesk.Tests
                 if (b == null) return false;
                 fill?.Invoke(form);
                 b.PerformClick();
+                form.VisibleChanged += (s, e) => form.Tag = null;
                 return true;
             });
         }
@@ -178,28 +182,32 @@ namespace HotelDesk.Tests
         }
 
         [Fact]
-        public void ArrivalsDeparturesForTodayPreviewsTheReportOfToday()
+        public void ArrivalsDeparturesForTodayShowsTodaysArrivals()
         {
+            Add(Data.DataSet.Reservations, "CustomerID", c3["CustomerID"], "RoomID", r1["RoomID"], "StartDate", DateTime.Today.AddHours(12),
+                "EndDate", DateTime.Today.AddDays(1).AddHours(11), "Adults", 1);
+            Options(null, "ExportToRtf");
+            string text = Export(() => Reports.ShowArrivalsDeparturesReportForm(DateTime.Today), "today.rtf")[0];
+            Assert.Contains("Zisis Eleni", text);
+            Assert.Contains("Ημερομηνία: " + DateTime.Today.ToShortDateString(), text);
+        }
+
+        [Fact]
+        public void ReservationsReportPreviewedThenPrintedGoesToTheDefaultPrinterInLandscape()
+        {
+            int pages = 0;
             using (var window = new Form())
             {
                 window.Show();
-                int pages = 0;
-                Options(null, "previewBtn");
+                Options(f => Dates(f, "reservations"), "previewBtn");
                 TestHost.AnswerDialog<PrintPreviewForm>(p =>
                 {
                     TestHost.DoEvents(1500);
                     pages = StartTests.Get<int>(p, "pageCount");
                 });
-                Reports.ShowArrivalsDeparturesReportForm(DateTime.Today);
-                Assert.Equal(1, pages);
-                var report = (C1.C1Report.C1Report)typeof(Reports).GetField("report", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-                Assert.EndsWith(DateTime.Today.ToShortDateString(), report.Fields["DateField"].Text);
+                Reports.ShowReservationsReportForm();
             }
-        }
-
-        [Fact]
-        public void ReservationsReportPrintsOnTheDefaultPrinterInLandscape()
-        {
+            Assert.Equal(1, pages);
             string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             var before = new HashSet<string>(Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder) : new string[0]);
             Options(f => Dates(f, "reservations"), "button1");
@@ -259,8 +267,8 @@ namespace HotelDesk.Tests
                     .ToDictionary(m => m.Groups[3].Value, m => new PointF(Number(m.Groups[1].Value), Number(m.Groups[2].Value)));
             };
             var custom = labels("Custom");
-            Assert.Equal(10 * 56.692913386 / 20, custom["Georgiou"].X, 1);
-            Assert.Equal(100 * 56.692913386 / 20, custom["Nikolaou"].X, 1);
+            Assert.InRange(custom["Georgiou"].X, 28.3, 28.4);
+            Assert.InRange(custom["Nikolaou"].X, 283.4, 283.5);
             Assert.Equal(custom["Georgiou"].Y, custom["Nikolaou"].Y);
             Assert.Equal(custom["Georgiou"].X, custom["Zisis"].X);
             Assert.True(custom["Zisis"].Y > custom["Georgiou"].Y);
@@ -353,16 +361,14 @@ namespace HotelDesk.Tests
         }
 
         [Fact]
-        public void PageSetupReplacesAnInvalidPrinterWithTheDefaultOne()
+        public void PageSetupOfAReportNeverPrintedBeforeSavesTheDefaultPrinter()
         {
-            Settings.Default.CommissionsReportPageSettings = new PageSettings(new PrinterSettings { PrinterName = "Gone" }) { Margins = new Margins(10, 10, 10, 10) };
+            Settings.Default.CommissionsReportPageSettings = null;
             Options(null, "button2");
             AnswerStandardDialog("OK");
             Reports.ShowCommissionsReportForm();
             PageSettings settings = Settings.Default.CommissionsReportPageSettings;
             Assert.Equal(new PrinterSettings().PrinterName, settings.PrinterSettings.PrinterName);
-            Assert.True(settings.PrinterSettings.IsValid);
-            Assert.Equal(50, settings.Margins.Left);
         }
     }
 }

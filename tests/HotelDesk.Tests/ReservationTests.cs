@@ -29,6 +29,9 @@ namespace HotelDesk.Tests
             Get<MultiColumnCombo>(form, "customerIDCmbBox").Value = guest;
         }
 
+        /// <summary>The reservation dialog opened by open, worked by act, which must close it.</summary>
+        static void Closes(Action open, Action<ReservationForm> act) => Assert.True(Dialog(open, act), "The reservation dialog stayed open.");
+
         static string ID(ReservationForm form) => Get<TextBox>(form, "reservationIDTextBox").Text;
 
         static string When(DateTime start, DateTime end) => FormattableString.Invariant($"StartDate='{start:yyyy-MM-dd HH:mm:ss}' AND EndDate='{end:yyyy-MM-dd HH:mm:ss}'");
@@ -37,7 +40,7 @@ namespace HotelDesk.Tests
         public void NewReservationFromTheCommandIsSavedAndClosedWithTheDebtOfAmountLessAdvance() => With(form =>
         {
             decimal debt = 0;
-            Dialog<ReservationForm>(() => Click(form, "newReservationCommand"), f =>
+            Closes(() => Click(form, "newReservationCommand"), f =>
             {
                 Choose(f, RoomID[1], GuestID[0]);
                 Get<NumericEditBox>(f, "amountNumericEditBox").Text = "300";
@@ -56,7 +59,7 @@ namespace HotelDesk.Tests
             int id = Stay(0, 0, Noon(0), Out(2));
             TimeLine plan = Plan(form);
             string added = null, edited = null;
-            Dialog<ReservationForm>(() => DoubleClick(plan, At(plan, RoomID[2], DateTime.Today.AddDays(1))), f =>
+            Closes(() => DoubleClick(plan, At(plan, RoomID[2], DateTime.Today.AddDays(1))), f =>
             {
                 added = ID(f);
                 Choose(f, RoomID[2], GuestID[1]);
@@ -64,7 +67,7 @@ namespace HotelDesk.Tests
             });
             Assert.True(int.Parse(added) < 0);
             Assert.Equal(1, Count($"RoomID={RoomID[2]} AND CustomerID={GuestID[1]}"));
-            Dialog<ReservationForm>(() => DoubleClick(plan, At(plan, RoomID[0], DateTime.Today.AddDays(1))), f =>
+            Closes(() => DoubleClick(plan, At(plan, RoomID[0], DateTime.Today.AddDays(1))), f =>
             {
                 edited = ID(f);
                 Get<TextBox>(f, "subjectTextBox").Text = "Γάμος";
@@ -80,7 +83,7 @@ namespace HotelDesk.Tests
         {
             string first = null, second = null;
             object guest = 0;
-            Dialog<ReservationForm>(() => Click(form, "newReservationCommand"), f =>
+            Closes(() => Click(form, "newReservationCommand"), f =>
             {
                 first = ID(f);
                 Choose(f, RoomID[0], GuestID[1]);
@@ -101,7 +104,7 @@ namespace HotelDesk.Tests
             Stay(0, 0, Noon(0), Out(2));
             TimeLine plan = Plan(form);
             Pick(plan);
-            Dialog<ReservationForm>(() => Click(form, "editCommand"), f =>
+            Closes(() => Click(form, "editCommand"), f =>
             {
                 TestHost.AnswerMessage(DialogResult.Yes);
                 Command(f, "Delete");
@@ -125,7 +128,7 @@ namespace HotelDesk.Tests
             string[] errors = null;
             int savedWhileTaken = -1;
             DateTime end = default(DateTime);
-            Dialog<ReservationForm>(() => Click(form, "newReservationCommand"), f =>
+            Closes(() => Click(form, "newReservationCommand"), f =>
             {
                 var errorProvider = Get<ErrorProvider>(f, "errorProvider");
                 Command(f, "SaveAndClose");
