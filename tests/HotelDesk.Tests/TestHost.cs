@@ -20,7 +20,6 @@ namespace HotelDesk.Tests
         static readonly string pathFile = Globals.Application.DataPath + "DatabaseFilePath.txt";
         static readonly Queue<Func<Form, bool>> answers = new Queue<Func<Form, bool>>();
         static readonly Timer timer = new Timer { Interval = 50 };
-        static readonly HashSet<Form> answered = new HashSet<Form>();
         static readonly Dictionary<Form, DateTime> unanswered = new Dictionary<Form, DateTime>();
         public static readonly List<string> Messages = new List<string>();
 
@@ -95,13 +94,11 @@ namespace HotelDesk.Tests
 
         static void AnswerOpenForms()
         {
-            // A dialog shown again (one instance reused) is answered again.
-            answered.RemoveWhere(form => !form.Visible);
             foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
             {
                 // Mono's forms fail when the finalizer thread disposes them at the end of the run.
                 GC.SuppressFinalize(form);
-                if (!form.Modal || !form.Visible || answered.Contains(form)) continue;
+                if (!form.Modal || !form.Visible || form.Tag as string == "answered") continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
@@ -109,13 +106,13 @@ namespace HotelDesk.Tests
                 if (answers.Count > 0 && answers.Peek()(form))
                 {
                     answers.Dequeue();
-                    answered.Add(form);
+                    form.Tag = "answered";
                 }
                 else if (form.GetType().Name == "MessageBoxForm" || unanswered.TryGetValue(form, out DateTime seen) && DateTime.Now - seen > TimeSpan.FromSeconds(10))
                 {
                     // A window nobody expected is closed too, so that a test fails on its assertions
                     // instead of hanging.
-                    answered.Add(form);
+                    form.Tag = "answered";
                     form.DialogResult = DialogResult.Cancel;
                 }
                 else if (!unanswered.ContainsKey(form))
