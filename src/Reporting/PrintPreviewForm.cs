@@ -57,6 +57,8 @@ namespace HotelDesk.Reporting
                 document.BeginPrint -= Document_BeginPrint;
                 document.PrintPage -= Document_PrintPage;
                 document.EndPrint -= Document_EndPrint;
+                // The preview leaves the document on its preview controller; a later print must reach the printer.
+                document.PrintController = new StandardPrintController();
             };
             KeyDown += (s, e) =>
             {

@@ -271,7 +271,7 @@ namespace HotelDesk.Reporting
 		/// every side, which is half an inch in hundredths. Settings that already exist are left
 		/// alone, so calling this before every report is harmless.
 		/// </summary>
-		private static void InitPageAndPrinterSettings ()
+		internal static void InitPageAndPrinterSettings ()
 		{
 			if (Settings.Default.DataGridReportsPageSettings == null)
 			{

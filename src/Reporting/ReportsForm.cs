@@ -26,6 +26,7 @@ namespace HotelDesk.Reporting
         public ReportsForm(Report reportName)
         {
             InitializeComponent();
+            Reports.InitPageAndPrinterSettings();
             this.optionsTab.ShowTabs = false;
             switch (reportName)
             {

@@ -193,6 +193,38 @@ namespace HotelDesk.Tests
         }
 
         [Fact]
+        public void ReservationsReportPreviewedThenPrintedGoesToTheDefaultPrinterInLandscape()
+        {
+            int pages = 0;
+            using (var window = new Form())
+            {
+                window.Show();
+                Options(f => Dates(f, "reservations"), "previewBtn");
+                TestHost.AnswerDialog<PrintPreviewForm>(p =>
+                {
+                    TestHost.DoEvents(1500);
+                    pages = StartTests.Get<int>(p, "pageCount");
+                });
+                Reports.ShowReservationsReportForm();
+            }
+            Assert.Equal(1, pages);
+            string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            var before = new HashSet<string>(Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder) : new string[0]);
+            Options(f => Dates(f, "reservations"), "button1");
+            AnswerStandardDialog("OK");
+            Reports.ShowReservationsReportForm();
+            string info = "";
+            for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 20 && !info.Contains("Page size"); TestHost.DoEvents(500))
+            {
+                string file = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf").FirstOrDefault(x => !before.Contains(x)) : null;
+                if (file != null) info = Run("pdfinfo", "'" + file + "'");
+            }
+            Match size = Regex.Match(info, @"Page size:\s+([\d.]+) x ([\d.]+)");
+            Assert.True(size.Success, "no new PDF in " + pdfFolder);
+            Assert.True(Number(size.Groups[1].Value) > Number(size.Groups[2].Value), info);
+        }
+
+        [Fact]
         public void CustomerReportExportsOnlyTheChosenCustomers()
         {
             Options(null, "ExportToHtml");
@@ -328,5 +360,15 @@ namespace HotelDesk.Tests
             Assert.DoesNotContain("Acme", text);
         }
 
+        [Fact]
+        public void PageSetupOfAReportNeverPrintedBeforeSavesTheDefaultPrinter()
+        {
+            Settings.Default.CommissionsReportPageSettings = null;
+            Options(null, "button2");
+            AnswerStandardDialog("OK");
+            Reports.ShowCommissionsReportForm();
+            PageSettings settings = Settings.Default.CommissionsReportPageSettings;
+            Assert.Equal(new PrinterSettings().PrinterName, settings.PrinterSettings.PrinterName);
+        }
     }
 }
