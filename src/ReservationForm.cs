@@ -444,6 +444,7 @@ namespace HotelDesk
 			// updated; the item was built with only its start and end times.
 			int newReservationID = int.Parse(timeLine.Items[this.timeLineItem.Key].GetValue("ReservationID").ToString());
 			int position = reservationsBindingSource.Find("ReservationID", newReservationID);
+			reservationsBindingSource.Position = position;
 
             // Lista apodeiksewn pou antistoixoun stin ektiloumeni kratisi!!
 			receiptsBindingSource.Filter = "ReservationID=" + newReservationID;

@@ -245,6 +245,20 @@ namespace HotelDesk.Tests
         });
 
         [Fact]
+        public void PlanDropInsideTheSameRoomIsCancelledSoAStayCannotBeDraggedOntoAnother() => With(form =>
+        {
+            int id = Stay(0, 0, Noon(0), Out(2));
+            Stay(0, 1, Noon(3), Out(5));
+            TimeLine plan = Plan(form);
+            TimeLineItem item = plan.Items.First(i => (int)i.GetValue("ReservationID") == id);
+            var drop = new DroppingItemEventArgs(item, Rows(plan).First(g => g.Value.ToString() == RoomID[0].ToString()), Noon(1), Out(3));
+            StartTests.Call(form, "reservationsTimeLine_DroppingItem", plan, drop);
+            Assert.True(drop.Cancel);
+            Drag(plan, At(plan, RoomID[0], DateTime.Today.AddDays(1)), At(plan, RoomID[0], DateTime.Today.AddDays(3)));
+            Assert.Equal(Stored(RoomID[0], Noon(0), Out(2)), Saved(id));
+        });
+
+        [Fact]
         public void PlanGoesToAMonthToAChosenDateAndBackToToday() => With(form =>
         {
             TimeLine plan = Plan(form);

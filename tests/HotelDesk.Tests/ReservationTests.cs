@@ -54,6 +54,51 @@ namespace HotelDesk.Tests
         });
 
         [Fact]
+        public void DoubleClickOnEmptyPlanSpaceAddsAReservationAndOnAReservationEditsIt() => With(form =>
+        {
+            int id = Stay(0, 0, Noon(0), Out(2));
+            TimeLine plan = Plan(form);
+            string added = null, edited = null;
+            Closes(() => DoubleClick(plan, At(plan, RoomID[2], DateTime.Today.AddDays(1))), f =>
+            {
+                added = ID(f);
+                Choose(f, RoomID[2], GuestID[1]);
+                Command(f, "SaveAndClose");
+            });
+            Assert.True(int.Parse(added) < 0);
+            Assert.Equal(1, Count($"RoomID={RoomID[2]} AND CustomerID={GuestID[1]}"));
+            Closes(() => DoubleClick(plan, At(plan, RoomID[0], DateTime.Today.AddDays(1))), f =>
+            {
+                edited = ID(f);
+                Get<TextBox>(f, "subjectTextBox").Text = "Γάμος";
+                Command(f, "SaveAndClose");
+            });
+            Assert.Equal(id.ToString(), edited);
+            Assert.Equal("Γάμος", Db("SELECT Subject FROM Reservations WHERE ReservationID=" + id));
+            Assert.Equal(2, plan.Items.Count);
+        });
+
+        [Fact]
+        public void SaveAndNewSavesThenStartsAFreshReservationThatIsDroppedWhenClosedUnsaved() => With(form =>
+        {
+            string first = null, second = null;
+            object guest = 0;
+            Closes(() => Click(form, "newReservationCommand"), f =>
+            {
+                first = ID(f);
+                Choose(f, RoomID[0], GuestID[1]);
+                Command(f, "SaveAndNew");
+                second = ID(f);
+                guest = Get<MultiColumnCombo>(f, "customerIDCmbBox").Value;
+                StartTests.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            });
+            Assert.Equal(1, Count($"RoomID={RoomID[0]} AND CustomerID={GuestID[1]}"));
+            Assert.True(int.Parse(second) < 0 && second != first);
+            Assert.Null(guest);
+            Assert.Equal(1, Data.DataSet.Reservations.Count);
+        });
+
+        [Fact]
         public void DeleteInTheDialogRemovesTheReservationOnceConfirmed() => With(form =>
         {
             Stay(0, 0, Noon(0), Out(2));
@@ -75,6 +120,34 @@ namespace HotelDesk.Tests
             Mouse(plan, "Down", p);
             Mouse(plan, "Up", p);
         }
+
+        [Fact]
+        public void SaveIsRefusedWithoutCustomerAndRoomOrWhenTheRoomIsTakenAndTheEndIsKeptAfterTheStart() => With(form =>
+        {
+            Stay(0, 0, Noon(2), Out(5));
+            string[] errors = null;
+            int savedWhileTaken = -1;
+            DateTime end = default(DateTime);
+            Closes(() => Click(form, "newReservationCommand"), f =>
+            {
+                var errorProvider = Get<ErrorProvider>(f, "errorProvider");
+                Command(f, "SaveAndClose");
+                errors = new[] { errorProvider.GetError(Get<MultiColumnCombo>(f, "roomIDCmbBox")), errorProvider.GetError(Get<MultiColumnCombo>(f, "customerIDCmbBox")) };
+                Choose(f, RoomID[0], GuestID[1]);
+                Command(f, "SaveAndClose");
+                savedWhileTaken = Count();
+                Choose(f, RoomID[1], GuestID[1]);
+                Get<CalendarCombo>(f, "startDateDtPick").Value = DateTime.Today.AddDays(10);
+                Get<CalendarCombo>(f, "endDateDtPick").Value = DateTime.Today.AddDays(8);
+                end = Get<CalendarCombo>(f, "endDateDtPick").Value;
+                Command(f, "SaveAndClose");
+            });
+            Assert.Equal(new[] { Resources.FieldRequiredMessage, Resources.FieldRequiredMessage }, errors);
+            Assert.Equal(new[] { Resources.InputDataValidationErrorMessage, string.Format(Resources.IntersectingDatesErrorMessage, RoomID[0]) }, TestHost.Messages);
+            Assert.Equal(1, savedWhileTaken);
+            Assert.Equal(DateTime.Today.AddDays(11), end);
+            Assert.Equal(1, Count($"RoomID={RoomID[1]} AND " + When(Noon(10), Out(11))));
+        });
 
         [Fact]
         public void ReceiptsTabListsThisReservationsReceiptsWhoseLinkOpensTheReceiptReport() => With(form =>
