@@ -475,7 +475,7 @@ namespace HotelDesk
             timeLineItem.SetValue("Adults", int.Parse(adultsUpDown.Value.ToString()));
             timeLineItem.SetValue("Children", int.Parse(childrenUpDown.Value.ToString()));
             timeLineItem.SetValue("Breakfast", breakfastCheckBox.Checked);
-            timeLineItem.SetValue("BreakfastTime", breakfastTimeDtPick.Value);
+            timeLineItem.SetValue("BreakfastTime", breakfastTimeDtPick.IsNullDate ? (object)DBNull.Value : breakfastTimeDtPick.Value);
 
 			if (agencyCmbBox.SelectedValue != null)
 				timeLineItem.SetValue("AgencyID", agencyCmbBox.SelectedValue);
@@ -485,7 +485,7 @@ namespace HotelDesk
             timeLineItem.SetValue("AmountByDay", decimal.Parse(amountByDayTxtBox.Value.ToString()));
             timeLineItem.SetValue("Amount", decimal.Parse(amountNumericEditBox.Value.ToString()));
             timeLineItem.SetValue("AdvanceAmount", decimal.Parse(advanceAmountNumericEditBox.Value.ToString()));
-            timeLineItem.SetValue("AdvanceAmountDate", DateTime.Parse(advanceAmountDateCalendarCombo.Value.ToString()));
+            timeLineItem.SetValue("AdvanceAmountDate", advanceAmountDateCalendarCombo.IsNullDate ? (object)DBNull.Value : DateTime.Parse(advanceAmountDateCalendarCombo.Value.ToString()));
             timeLineItem.SetValue("HowFoundUs", howFoundUsTextBox.Text);
             timeLineItem.SetValue("Notes", notesTextBox.Text);
             // Index 0 is the blank entry and is stored as null.

@@ -26,7 +26,9 @@ namespace Janus.Windows.CalendarCombo
     /// <summary>
     /// Date (or, with ShowUpDown and a custom format, time) picker. Value keeps the full DateTime,
     /// seconds included, whatever the format shows. A Value below MinDate, or a MinDate above the
-    /// Value, moves the Value up to MinDate instead of throwing. IsNullDate shows an empty box while
+    /// Value, moves the Value up to MinDate instead of throwing; the inner picker keeps its full
+    /// range, because Mono's picker throws when a date typed into it falls below its own MinDate,
+    /// so a typed date below MinDate is raised the same way. IsNullDate shows an empty box while
     /// Value keeps the last date. With ShowNullButton the box's check box clears and restores the date.
     /// </summary>
     public class CalendarCombo : Control
@@ -157,12 +159,8 @@ namespace Janus.Windows.CalendarCombo
                     picker.ShowCheckBox = showNullButton;
                 if (showNullButton && picker.Checked == isNullDate)
                     picker.Checked = !isNullDate;
-                if (picker.MinDate > Clamp(value))
-                    picker.MinDate = DateTimePicker.MinimumDateTime;
                 if (picker.Value != Clamp(value))
                     picker.Value = Clamp(value);
-                if (picker.MinDate != Clamp(minDate))
-                    picker.MinDate = Clamp(minDate);
                 // The picker keeps the Custom format, because changing Format under Mono loses the
                 // keyboard focus; the shown pattern goes through CustomFormat instead.
                 DateTimeFormatInfo info = CultureInfo.CurrentCulture.DateTimeFormat;

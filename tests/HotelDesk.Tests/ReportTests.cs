@@ -143,11 +143,28 @@ namespace HotelDesk.Tests
             return output;
         }
 
+        /// <summary>Types the digits into the first part of the date box, as a user would.</summary>
+        static void Type(CalendarCombo box, string digits)
+        {
+            var picker = MainWindowTests.Member<DateTimePicker>(box, "picker");
+            StartTests.Call(picker, "OnKeyDown", new KeyEventArgs(Keys.Right));
+            foreach (char digit in digits)
+                StartTests.Call(picker, "OnKeyPress", new KeyPressEventArgs(digit));
+        }
+
         [Fact]
         public void ExpensesReportExportsToPdfTheExpensesOfTheChosenDatesOnly()
         {
-            Options(f => Dates(f, "expenses"), "ExportToPdf");
+            DateTime? to = null;
+            Options(f =>
+            {
+                Dates(f, "expenses");
+                // A date typed below To's minimum (a day after From) is raised to it.
+                Type(Get<CalendarCombo>(f, "expensesToDateDtPick"), "02");
+                to = Get<CalendarCombo>(f, "expensesToDateDtPick").Value;
+            }, "ExportToPdf");
             string text = Export(Reports.ShowExpensesReportForm, "expenses.pdf")[0];
+            Assert.Equal(Day, to);
             Assert.Contains("Power Co", text);
             Assert.DoesNotContain("Water Co", text);
         }

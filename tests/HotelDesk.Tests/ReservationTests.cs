@@ -49,7 +49,7 @@ namespace HotelDesk.Tests
                 Command(f, "SaveAndClose");
             });
             Assert.Equal(180m, debt);
-            Assert.Equal(1, Count($"RoomID={RoomID[1]} AND CustomerID={GuestID[0]} AND Amount=300 AND AdvanceAmount=120 AND " + When(Noon(1), Out(4))));
+            Assert.Equal(1, Count($"RoomID={RoomID[1]} AND CustomerID={GuestID[0]} AND Amount=300 AND AdvanceAmount=120 AND AdvanceAmountDate IS NULL AND BreakfastTime IS NULL AND " + When(Noon(1), Out(4))));
             Assert.Empty(TestHost.Messages);
         });
 
