@@ -598,7 +598,7 @@ namespace HotelDesk
 
         public class Receipts
         {
-            public static bool CheckReceiptSerialNumberExistence(int serialNumber)
+            public static bool CheckReceiptSerialNumberExistence(int serialNumber, int receiptTypeID)
             {
                 bool needToClose = false;
                 int returnValue = 0;
@@ -610,9 +610,10 @@ namespace HotelDesk
                         needToClose = true;
                     }
                     OleDbCommand cmd = new OleDbCommand();
-                    // Looks across all receipt types; GetMaxSerialNumber, by contrast, numbers
-                    // within one type.
-                    cmd.CommandText = "SELECT Count(*) AS Result FROM Receipts WHERE [Receipts.SerialNumber]=" + serialNumber.ToString() + ";";
+                    // Looks within one receipt type, as GetMaxSerialNumber numbers within one type.
+                    cmd.CommandText = "SELECT Count(*) AS Result FROM Receipts WHERE [Receipts.SerialNumber]=? AND [Receipts.ReceiptTypeID]=?;";
+                    cmd.Parameters.AddWithValue("?", serialNumber);
+                    cmd.Parameters.AddWithValue("?", receiptTypeID);
                     cmd.Connection = HotelDesk.Data.connection;
                     OleDbDataReader reader = cmd.ExecuteReader();
                     if (reader == null) throw new Exception("variable reader=null");

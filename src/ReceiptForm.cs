@@ -224,9 +224,10 @@ namespace HotelDesk
                 MessageBox.Show(Resources.InputDataValidationErrorMessage, Globals.Application.AssemblyTitle, MessageBoxButtons.OK);
                 return false;
             }
-            // A number typed in is checked in the database only when it differs from the one
-            // stored, where the receipt finds itself.
-            if (!IsNew && receipt["SerialNumber"].ToString() != serialNumber.ToString() && Data.Receipts.CheckReceiptSerialNumberExistence(serialNumber))
+            // The number is checked in the database, within the chosen type, only when it or the
+            // type differs from the one stored, where the receipt finds itself.
+            int receiptTypeID = Convert.ToInt32(receiptTypeCmbBox.SelectedValue);
+            if (!IsNew && (receipt["SerialNumber"].ToString() != serialNumber.ToString() || Convert.ToInt32(receipt["ReceiptTypeID"]) != receiptTypeID) && Data.Receipts.CheckReceiptSerialNumberExistence(serialNumber, receiptTypeID))
             {
                 MessageBox.Show(Resources.ReceiptSerialNumberExistsMessage, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 serialNumberTextBox.Focus();

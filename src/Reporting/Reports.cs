@@ -1067,9 +1067,9 @@ namespace HotelDesk.Reporting
 			report.Document.PrinterSettings = Settings.Default.ReservationsReportPageSettings.PrinterSettings;
 			report.DataSource.Recordset = DataSet.Reservations;
 			// Dates use the invariant MM/dd/yyyy format because # date literals in the filter are
-			// read in that order. The time part is dropped, so both bounds are midnight, and rows
-			// on toDate match only if their time is midnight.
-			report.DataSource.Filter = "StartDate >= #" + fromDate.ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# AND StartDate <= #" + toDate.ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
+			// read in that order. The time part is dropped, so the upper bound is the midnight after
+			// toDate, and reservations arriving at any time on toDate are included.
+			report.DataSource.Filter = "StartDate >= #" + fromDate.ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# AND StartDate < #" + toDate.AddDays (1).ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
 			// The definition's DatesField text is a format string with {0} and {1} placeholders,
 			// which are filled with the from and to dates in the current culture.
 			report.Fields["DatesField"].Text = string.Format (report.Fields["DatesField"].Text, fromDate.ToShortDateString (), toDate.ToShortDateString ());

@@ -156,8 +156,8 @@ namespace HotelDesk.Tests
             Assert.False(Data.Agencies.CheckAgencyExistence("Άλλο Travel"));
             Assert.True(Data.Agencies.CheckAgencyCustomIDExistence("Τ-9"));
             Assert.False(Data.Agencies.CheckAgencyCustomIDExistence("Π-1"));
-            Assert.True(Data.Receipts.CheckReceiptSerialNumberExistence(7));
-            Assert.False(Data.Receipts.CheckReceiptSerialNumberExistence(8));
+            Assert.True(Data.Receipts.CheckReceiptSerialNumberExistence(7, 2));
+            Assert.False(Data.Receipts.CheckReceiptSerialNumberExistence(8, 2));
         }
 
         /// <summary>Runs the action in a transaction on the program's connection, as receipt numbering does.</summary>

@@ -297,6 +297,16 @@ namespace HotelDesk.Tests
             Delete("receiptsGrid", "LastName", "Α");
             newReceipt("Ε");
             Assert.Equal(new[] { "3 2 Δ ", "3 3 Γ ", "2 1  " + reservation, "3 4 Ε " }, Receipts());
+
+            // A number is checked within the chosen type: type 3's number 3 leaves it free in type 2,
+            // and the receipt cannot then move to type 3, which holds it.
+            TestHost.Messages.Clear();
+            Save<ReceiptForm>(f => Set(f, "serialNumberTextBox", "3"));
+            DoubleClick("receiptsGrid", "ReservationID", reservation);
+            Save<ReceiptForm>(f => { Get<UIComboBox>(f, "receiptTypeCmbBox").SelectedValue = 3; Set(f, "lastNameTextBox", "Ζ"); });
+            DoubleClick("receiptsGrid", "ReservationID", reservation);
+            Assert.Equal(new[] { Resources.ReceiptSerialNumberExistsMessage }, TestHost.Messages);
+            Assert.Equal("2 3  " + reservation, Receipts()[2]);
         }
 
         static string[] Receipts()

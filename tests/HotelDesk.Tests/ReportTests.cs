@@ -175,6 +175,8 @@ namespace HotelDesk.Tests
             Options(f =>
             {
                 Dates(f, "reservations");
+                // Nikolaou arrives at 12:00 on the To day, which the report includes.
+                Get<CalendarCombo>(f, "reservationsToDateDtPick").Value = Day;
                 Get<CheckBox>(f, "showReservationsYearlyGroupChkBox").Checked = true;
                 Get<CheckBox>(f, "showReservationsMonthlyGroupChkBox").Checked = false;
             }, "ExportToHtml");
