@@ -345,11 +345,11 @@ namespace HotelDesk
             #region Today page
             this.label1 = new Label { Name = "label1", Dock = DockStyle.Top, Height = 32, Text = "Αφίξεις και αναχωρήσεις σήμερα", TextAlign = ContentAlignment.MiddleLeft, Font = new Font(this.Font.FontFamily, 12F, FontStyle.Bold) };
             this.todayArrivalsLbl = new Label { Name = "todayArrivalsLbl", Dock = DockStyle.Bottom, Height = 22, TextAlign = ContentAlignment.MiddleLeft };
-            this.todayArrivalsGroupBox = new UIGroupBox { Name = "todayArrivalsGroupBox", Dock = DockStyle.Fill, Text = "Αφίξεις σήμερα" };
+            this.todayArrivalsGroupBox = new UIGroupBox { Name = "todayArrivalsGroupBox", Dock = DockStyle.Fill, Padding = new Padding(0, 20, 0, 0), Text = "Αφίξεις σήμερα" };
             this.todayArrivalsGroupBox.Controls.Add(this.todayArrivalsGrid);
             this.todayArrivalsGroupBox.Controls.Add(this.todayArrivalsLbl);
             this.todayDeparturesLbl = new Label { Name = "todayDeparturesLbl", Dock = DockStyle.Bottom, Height = 22, TextAlign = ContentAlignment.MiddleLeft };
-            this.uiGroupBox1 = new UIGroupBox { Name = "uiGroupBox1", Dock = DockStyle.Fill, Text = "Αναχωρήσεις σήμερα" };
+            this.uiGroupBox1 = new UIGroupBox { Name = "uiGroupBox1", Dock = DockStyle.Fill, Padding = new Padding(0, 20, 0, 0), Text = "Αναχωρήσεις σήμερα" };
             this.uiGroupBox1.Controls.Add(this.todayDeparturesGrid);
             this.uiGroupBox1.Controls.Add(this.todayDeparturesLbl);
             this.tableLayoutPanel1 = new TableLayoutPanel { Name = "tableLayoutPanel1", Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 1 };
@@ -466,6 +466,22 @@ namespace HotelDesk
                 grid.CurrentLayoutChanging += this.grid_CurrentLayoutChanging;
                 grid.RowCountChanged += this.grid_RowCountChanged;
                 grid.DeletingRecords += this.grid_DeletingRecords;
+                // A deletion made with the Delete key is saved at once, as the ribbon's Delete does.
+                grid.RecordsDeleted += (sender, e) =>
+                {
+                    try
+                    {
+                        Data.SaveAllData();
+                        UpdateCommands();
+                        UpdateStatusBar();
+                    }
+                    catch (System.Exception ex)
+                    {
+                        Data.DataSet.RejectChanges();
+                        MessageBox.Show(Properties.Resources.GeneralExceptionMessage, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        ExceptionHandler.RecordException(ex);
+                    }
+                };
                 grid.KeyDown += this.grid_KeyDown;
                 grid.MouseDown += this.grid_MouseDown;
                 grid.Paint += this.grid_Paint;

@@ -108,6 +108,7 @@ namespace Janus.Windows.GridEX
         public event CancelEventHandler CurrentLayoutChanging;
         public event EventHandler RowCountChanged;
         public event CancelEventHandler DeletingRecords;
+        public event EventHandler RecordsDeleted;
         public event RowLoadEventHandler LoadingRow;
         public event ColumnActionEventHandler LinkClicked;
 
@@ -864,7 +865,7 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        /// <summary>The Delete key asks through DeletingRecords, then deletes the selected records.</summary>
+        /// <summary>The Delete key asks through DeletingRecords, deletes the selected records, then raises RecordsDeleted.</summary>
         private void DeleteSelected()
         {
             if (AllowDelete != InheritableBoolean.True)
@@ -880,6 +881,7 @@ namespace Janus.Windows.GridEX
             {
                 foreach (GridEXRow row in rows)
                     row.Delete();
+                RecordsDeleted?.Invoke(this, EventArgs.Empty);
             }
             catch (Exception ex)
             {

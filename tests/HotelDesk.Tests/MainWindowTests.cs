@@ -227,6 +227,8 @@ namespace HotelDesk.Tests
             Assert.Equal(new[] { departure }, ids("todayDeparturesGrid"));
             Assert.Equal("Σύνολο αφίξεων: 2", Get<Label>(form, "todayArrivalsLbl").Text);
             Assert.Equal("Σύνολο αναχωρήσεων: 1", Get<Label>(form, "todayDeparturesLbl").Text);
+            // The captions stand above the grids.
+            Assert.True(Get<GridEX>(form, "todayArrivalsGrid").Top >= Get<Janus.Windows.EditControls.UIGroupBox>(form, "todayArrivalsGroupBox").Font.Height);
         });
 
         [Fact]
@@ -372,6 +374,11 @@ namespace HotelDesk.Tests
             Assert.Equal(new[] { Resources.DeleteDataConfirmationMessage }, TestHost.Messages);
             Assert.Equal(3, grid.RecordCount);
             Assert.Equal(3, selected.Count(t => t == RowType.Record));
+            // Confirmed, the deletion is saved at once and counted.
+            TestHost.AnswerMessage(DialogResult.Yes);
+            Key(grid, Keys.Delete);
+            Assert.Equal(0, Count());
+            Assert.Equal("0 " + Resources.RecordsText.ToLower(), Get<LabelCommand>(form, "infoCommand").Text);
         });
 
         [Fact]
