@@ -33,10 +33,14 @@ namespace HotelDesk.Tests
             string saved = File.Exists(pathFile) ? File.ReadAllText(pathFile) : null;
             Directory.CreateDirectory(Globals.Application.DataPath);
             File.WriteAllText(pathFile, NewDatabaseFolder());
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            // The runner unloads the tests' domain before the process exits, and a domain other than the
+            // first one hears only its own unloading.
+            EventHandler restore = (s, e) =>
             {
                 if (saved != null) File.WriteAllText(pathFile, saved); else File.Delete(pathFile);
             };
+            AppDomain.CurrentDomain.ProcessExit += restore;
+            AppDomain.CurrentDomain.DomainUnload += restore;
             timer.Tick += (s, e) => AnswerOpenForms();
             timer.Start();
         }
