@@ -241,7 +241,7 @@ namespace HotelDesk
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Resources.GeneralExceptionMessage + ex.InnerException.Message, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.GeneralExceptionMessage + ex.InnerException?.Message, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ExceptionHandler.RecordException(ex);
                 Close();
             }

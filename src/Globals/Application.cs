@@ -166,7 +166,7 @@ namespace HotelDesk.Globals
         {
             // Types are compared exactly, so classes derived from these controls are not matched
             // and keep their state. Text-style controls become ReadOnly, while buttons, check
-            // boxes and up-down boxes are disabled.
+            // boxes, radio buttons and up-down boxes are disabled.
             if (control.GetType() == typeof(TextBox))
             {
                 ((TextBox)control).ReadOnly = true;
@@ -185,7 +185,7 @@ namespace HotelDesk.Globals
             }
             if (control.GetType() == typeof(RadioButton))
             {
-                ((RadioButton)control).Enabled = true;
+                ((RadioButton)control).Enabled = false;
             }
             if (control.GetType() == typeof(Janus.Windows.CalendarCombo.CalendarCombo))
             {

@@ -165,6 +165,10 @@ namespace HotelDesk.Tests
             DoubleClick("reservationsGrid", "CustomerID", customer["CustomerID"]);
             Assert.False(allowSave);
             Assert.Equal(new object[] { "Παπάς" }, Saved(Data.DataSet.Customers, "LastName"));
+            // The read-only helper disables radio buttons too.
+            var radio = new RadioButton();
+            Globals.Application.MakeControlReadOnly(new Panel { Controls = { radio } });
+            Assert.False(radio.Enabled);
         }
 
         [Fact]

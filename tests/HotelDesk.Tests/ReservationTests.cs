@@ -96,6 +96,18 @@ namespace HotelDesk.Tests
             Assert.True(int.Parse(second) < 0 && second != first);
             Assert.Null(guest);
             Assert.Equal(1, Data.DataSet.Reservations.Count);
+            // A save that fails (the database file is away) shows the general message and closes the dialog.
+            string file = Data.DatabaseFilePath + Resources.DatabaseFileName;
+            System.IO.File.Move(file, file + ".away");
+            try
+            {
+                Closes(() => Click(form, "newReservationCommand"), f => { Choose(f, RoomID[1], GuestID[0]); Command(f, "SaveAndNew"); });
+            }
+            finally
+            {
+                System.IO.File.Move(file + ".away", file);
+            }
+            Assert.Equal(new[] { Resources.GeneralExceptionMessage }, TestHost.Messages);
         });
 
         [Fact]
