@@ -108,7 +108,7 @@ namespace HotelDesk
             }
             catch (Exception ex)
             {
-                // A failed save has already rejected the pending changes, so the form closes.
+                // The form closes, and its closing rejects the changes that failed to save.
                 ExceptionHandler.RecordException(ex);
                 MessageBox.Show(Resources.GeneralExceptionMessage, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();

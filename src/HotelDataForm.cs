@@ -96,6 +96,8 @@ namespace HotelDesk
             }
             catch (Exception ex)
             {
+                // The hotel's data that failed to save stay in the boxes; the row goes back to what is stored.
+                Data.DataSet.Settings.RejectChanges();
                 MessageBox.Show(Resources.GeneralExceptionMessage, Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ExceptionHandler.RecordException(ex);
             }

@@ -59,7 +59,8 @@ namespace HotelDesk
             set
             {
                 // Every adapter must share this connection, or a save would go to a different
-                // file.
+                // file. The connection it replaces is disposed.
+                HotelDesk.Data.connection.Dispose();
                 HotelDesk.Data.connection = value;
                 HotelDesk.Data.customersTA.Connection = HotelDesk.Data.connection;
                 HotelDesk.Data.roomCategoriesTA.Connection = HotelDesk.Data.connection;
@@ -249,9 +250,8 @@ namespace HotelDesk
             }
             catch(Exception ex)
             {
-                // On failure every pending change in the whole data set is thrown away, including
-                // edits the user has not saved yet.
-                ds.RejectChanges();
+                // On failure the pending changes are kept (the save rolls back as a whole), so they
+                // can be saved again; callers reject what they no longer want.
                 // Rethrowing with throw ex resets the stack trace to this line.
                 throw (ex);
             }
@@ -288,9 +288,8 @@ namespace HotelDesk
             {
                 connection.Open();
                 roomsTA.Update(ds.Rooms);
-                // AcceptChanges runs on the whole data set here, so pending changes in every other
-                // table are also marked saved without being written.
-                ds.AcceptChanges();
+                // Only the rooms table is accepted, so other tables keep their pending changes.
+                ds.Rooms.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -501,16 +500,16 @@ namespace HotelDesk
         {
             public static bool IsReservationUniqueOnTimeAndRoom(int reservationID, DateTime startDate, DateTime endDate, int roomID)
             {
-                // The in-memory check catches bookings that enclose, start inside or end inside
-                // the new range; strict comparisons mean a booking ending exactly when another
-                // starts does not count as a clash. Its date literals use the current culture's
-                // short date format.
+                // The in-memory check catches bookings that start inside, end inside or cover the
+                // new range, its own bounds included; a booking ending exactly when another starts
+                // does not count as a clash. Its date literals use the current culture's short date
+                // format.
                 string expression = "((EndDate>'" + startDate.ToShortDateString() + " " + startDate.ToString("HH:mm:ss") + "'" +
                     " AND EndDate<'" + endDate.ToShortDateString() + " " + endDate.ToString("HH:mm:ss") + "')" +
                     " OR (StartDate<'" + endDate.ToShortDateString() + " " + endDate.ToString("HH:mm:ss") + "'" +
                     " AND StartDate>'" + startDate.ToShortDateString() + " " + startDate.ToString("HH:mm:ss") + "')" +
-                    " OR (StartDate<'" + startDate.ToShortDateString() + " " + startDate.ToString("HH:mm:ss") + "'" +
-                    " AND EndDate>'" + endDate.ToShortDateString() + " " + endDate.ToString("HH:mm:ss") + "'))" +
+                    " OR (StartDate<='" + startDate.ToShortDateString() + " " + startDate.ToString("HH:mm:ss") + "'" +
+                    " AND EndDate>='" + endDate.ToShortDateString() + " " + endDate.ToString("HH:mm:ss") + "'))" +
                     " AND RoomID=" + roomID.ToString() +
                     " AND ReservationID<>" + reservationID.ToString();
                 // Checking the loaded rows first also catches unsaved edits that the database does
@@ -529,17 +528,17 @@ namespace HotelDesk
                     }
                     OleDbCommand cmd = new OleDbCommand();
                     // The database check counts a clash when another booking in the room starts or
-                    // ends inside the range, with inclusive bounds, so back-to-back bookings
-                    // sharing an instant do clash here. A booking that fully encloses the range is
-                    // caught only by the in-memory check above. Jet date literals go between #
-                    // signs in month/day/year order, whatever the current culture.
+                    // ends inside the range; a booking ending exactly when the range starts, or
+                    // starting exactly when it ends, does not clash. A booking that fully encloses
+                    // the range is caught only by the in-memory check above. Jet date literals go
+                    // between # signs in month/day/year order, whatever the current culture.
                     cmd.CommandText = "SELECT Count(*) AS Result FROM Reservations WHERE " +
                         " [Reservations.RoomID]=" + roomID.ToString() +
                         " AND ReservationID <> " + reservationID.ToString() +
-                        " AND ((StartDate>=#" + startDate.ToString("MM/dd/yyyy HH:mm:ss") + "#" +
-                        " AND StartDate<=#" + endDate.ToString("MM/dd/yyyy HH:mm:ss") + "#)" +
-                        " OR (EndDate>=#" + startDate.ToString("MM/dd/yyyy HH:mm:ss") + "#" +
-                        " AND EndDate<=#" + endDate.ToString("MM/dd/yyyy HH:mm:ss") + "#))";
+                        " AND ((StartDate>=#" + startDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#" +
+                        " AND StartDate<#" + endDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#)" +
+                        " OR (EndDate>#" + startDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#" +
+                        " AND EndDate<=#" + endDate.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#))";
                     cmd.Connection = HotelDesk.Data.connection;
                     OleDbDataReader reader = cmd.ExecuteReader();
                     if (reader == null) throw new Exception("variable reader=null");

@@ -875,6 +875,8 @@ namespace HotelDesk
 			}
 			catch (Exception ex)
 			{
+				// A change that failed to save is undone, so the plan shows what is stored.
+				Data.DataSet.RejectChanges();
 				MessageBox.Show(Properties.Resources.GeneralExceptionMessage, Globals.Application.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				ExceptionHandler.RecordException(ex);
 			}

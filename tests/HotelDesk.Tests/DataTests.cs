@@ -44,6 +44,8 @@ namespace HotelDesk.Tests
             Assert.False(Free(0, "2024-05-02 12:00:00", "2024-05-06 11:59:59", room[0]));
             Assert.False(Free(0, "2024-04-28 12:00:00", "2024-05-02 11:59:59", room[0]));
             Assert.False(Free(0, "2024-05-02 12:00:00", "2024-05-03 11:59:59", room[0]));
+            Assert.False(Free(0, "2024-05-01 12:00:00", "2024-05-04 11:59:59", room[0]));
+            Assert.False(Free(0, "2024-05-01 12:00:00", "2024-05-02 11:59:59", room[0]));
             Assert.True(Free(0, "2024-05-02 12:00:00", "2024-05-06 11:59:59", room[1]));
             Assert.True(Free(0, "2024-05-04 12:00:00", "2024-05-06 11:59:59", room[0]));
             Assert.True(Free(0, "2024-04-29 12:00:00", "2024-05-01 11:59:59", room[0]));
@@ -55,10 +57,13 @@ namespace HotelDesk.Tests
         {
             object[] room = TwoRooms();
             Stay(room[0], "2024-05-01 12:00:00", "2024-05-04 11:59:59");
+            Stay(room[0], "2024-06-01 00:00:00", "2024-06-03 00:00:00");
             Data.SaveAllData();
+            // A stay stored at midnight leaves its room free from that instant, in the database too.
+            Assert.True(Free(0, "2024-06-03 00:00:00", "2024-06-05 00:00:00", room[0]));
+            Assert.True(Free(0, "2024-05-30 00:00:00", "2024-06-01 00:00:00", room[0]));
             Data.GetAllData();
-            int id = (int)Set.Reservations.Single()["ReservationID"];
-            // The same dates are caught only by the database query (the in-memory one is strict).
+            int id = (int)Set.Reservations.First()["ReservationID"];
             Assert.False(Free(0, "2024-05-01 12:00:00", "2024-05-04 11:59:59", room[0]));
             Assert.True(Free(0, "2024-05-01 12:00:00", "2024-05-04 11:59:59", room[1]));
             Assert.True(Free(0, "2024-05-04 12:00:00", "2024-05-06 11:59:59", room[0]));
@@ -106,6 +111,12 @@ namespace HotelDesk.Tests
             TestHost.NewDatabase();
             DataRow customer = Add(Set.Customers, "LastName", "Παπαδόπουλος", "FirstName", "Γιώργος");
             DataRow stay = Add(Set.Reservations, "CustomerID", customer["CustomerID"], "StartDate", D("2024-05-01 12:00:00"), "EndDate", D("2024-05-03 11:59:59"));
+            // A save that fails (the database file is away) keeps the rows for the next save.
+            string file = Data.DatabaseFilePath + Properties.Resources.DatabaseFileName;
+            File.Move(file, file + ".away");
+            Assert.ThrowsAny<Exception>(() => Data.SaveAllData());
+            File.Move(file + ".away", file);
+            Assert.Equal(DataRowState.Added, stay.RowState);
             Data.SaveAllData();
             int customerID = (int)customer["CustomerID"];
             Assert.True(customerID > 0);
@@ -118,7 +129,7 @@ namespace HotelDesk.Tests
         }
 
         [Fact]
-        public void SaveCustomersSavesOnlyTheCustomers()
+        public void SaveCustomersAndSaveRoomsSaveOnlyTheirOwnTable()
         {
             TestHost.NewDatabase();
             DataRow customer = Add(Set.Customers, "LastName", "Νικολάου", "FirstName", "Ελένη");
@@ -126,6 +137,10 @@ namespace HotelDesk.Tests
             Data.SaveCustomers();
             Assert.True((int)customer["CustomerID"] > 0);
             Assert.Equal(DataRowState.Unchanged, customer.RowState);
+            Assert.Equal(DataRowState.Added, expense.RowState);
+            DataRow room = Add(Set.Rooms, "RoomNumber", 101);
+            Data.SaveRooms();
+            Assert.Equal(DataRowState.Unchanged, room.RowState);
             Assert.Equal(DataRowState.Added, expense.RowState);
             Assert.True(Data.Customers.CheckCustomerExistence("Νικολάου", "Ελένη"));
             Assert.False(Data.Expenses.CheckExpenseDocumentNoExistence("Τ-1"));
