@@ -263,11 +263,11 @@ namespace HotelDesk
                 if (Data.DataSet.Reservations.Count > 0)
                 {
                     // Arrivals for today.
-                    string itemFormat = "StartDate >= #{0}# AND StartDate <= #{1}#";
-                    // Filters on the whole of today: from midnight today up to and including
+                    string itemFormat = "StartDate >= #{0}# AND StartDate < #{1}#";
+                    // Filters on the whole of today: from midnight today up to, but not including,
                     // midnight tomorrow. For example, on 15 March the filter covers 00:00 on 15
-                    // March through 00:00 on 16 March. A stay that starts exactly at midnight
-                    // tomorrow therefore also counts as today. The invariant format keeps the
+                    // March up to 00:00 on 16 March. A stay that starts exactly at midnight
+                    // tomorrow therefore counts as tomorrow's. The invariant format keeps the
                     // DataView expression parseable whatever the user's culture is.
                     string arrivalsFilter = string.Format(itemFormat, DateTime.Today.ToString(DateTimeFormatInfo.InvariantInfo), DateTime.Today.AddDays(1).ToString(DateTimeFormatInfo.InvariantInfo));
                     todayArrivalsBindingSource.Filter = arrivalsFilter;
@@ -275,7 +275,7 @@ namespace HotelDesk
                     this.todayArrivalsLbl.Text = HotelDesk.Properties.Resources.ArrivalsTotalText + ": " + todayArrivalsGrid.GetRows().Length.ToString();
 
                     // Departures for today.
-                    itemFormat = "EndDate >= #{0}# AND EndDate <= #{1}#";
+                    itemFormat = "EndDate >= #{0}# AND EndDate < #{1}#";
                     // This uses the same one-day window as arrivals, applied to EndDate.
                     string departuresFilter = string.Format(itemFormat, DateTime.Today.ToString(DateTimeFormatInfo.InvariantInfo), DateTime.Today.AddDays(1).ToString(DateTimeFormatInfo.InvariantInfo));
                     todayDeparturesBindingSource.Filter = departuresFilter;
@@ -470,6 +470,10 @@ namespace HotelDesk
                 // Reservations & ReservationsTimeLine panels.
                 reservationsExplorerBar.Groups["Reports"].Items["ReservationReport"].Enabled = false;
                 reservationReportCommand.Enabled = false;
+
+                // Customers & Receipts panels.
+                customerReportCommand.Enabled = false;
+                receiptReportCommand.Enabled = false;
 
                 #region Tabs Visibility
                 // If Reservations or ReservationsTimeLine panels is hidden then deselect the 'Reservation|>TimeLine'
@@ -713,9 +717,8 @@ namespace HotelDesk
                             deleteAgencyCommand.Enabled = true;
                         }
 
-                        // This enables email when rows are selected in the customers grid, not the
-                        // agencies grid.
-                        if (customersGrid.SelectedItems.Count >= 1)
+                        // Email follows the rows selected in the agencies grid.
+                        if (agenciesGrid.SelectedItems.Count >= 1)
                             sendEmailCommand.Enabled = true;
                     }
                 }

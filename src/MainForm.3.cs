@@ -163,7 +163,7 @@ namespace HotelDesk
 
 			finally
 			{
-				Cursor.Current = Cursors.WaitCursor;
+				Cursor.Current = Cursors.Default;
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace HotelDesk
 
 			finally
 			{
-				Cursor.Current = Cursors.WaitCursor;
+				Cursor.Current = Cursors.Default;
 			}
 		}
 
@@ -432,7 +432,7 @@ namespace HotelDesk
 
 			finally
 			{
-				Cursor.Current = Cursors.WaitCursor;
+				Cursor.Current = Cursors.Default;
 			}
 		}
 
@@ -464,11 +464,12 @@ namespace HotelDesk
 				Cursor.Current = Cursors.WaitCursor;
 				BackupForm backupForm = new BackupForm();
 				backupForm.ShowDialog();
-				// A restore replaces the database file, so the data in memory must be reread to
-				// match it.
+				// A restore replaces the database file, so the data in memory and the value lists
+				// filled from it must be reread to match it.
 				if (backupForm.BackupRestored == true)
 				{
 					Data.GetAllData();
+					SetValueList();
 				}
 				// Forms shown with ShowDialog are not disposed on close, so this one is disposed
 				// by hand.

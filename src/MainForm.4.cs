@@ -176,6 +176,7 @@ namespace HotelDesk
 				// record.
 				CustomerForm customerForm = new CustomerForm(null);
 				customerForm.ShowDialog();
+				customerForm.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -367,6 +368,7 @@ namespace HotelDesk
 			{
 				RoomForm roomForm = new RoomForm(null);
 				roomForm.ShowDialog();
+				roomForm.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -432,6 +434,7 @@ namespace HotelDesk
 			{
 				RoomCategoryForm roomCategoryForm = new RoomCategoryForm(null);
 				roomCategoryForm.ShowDialog();
+				roomCategoryForm.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -505,6 +508,7 @@ namespace HotelDesk
 				// and a null item means a new reservation.
 				ReservationForm reservationForm = new ReservationForm(reservationsTimeLine, null);
 				reservationForm.ShowDialog();
+				reservationForm.Dispose();
 			}
 			catch (Exception ex)
 			{

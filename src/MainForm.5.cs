@@ -188,6 +188,7 @@ namespace HotelDesk
             {
                 ExpenseForm fm = new ExpenseForm(null);
                 fm.ShowDialog();
+                fm.Dispose();
             }
             catch (Exception ex)
             {
@@ -254,6 +255,7 @@ namespace HotelDesk
             {
                 ReceiptForm fm = new ReceiptForm(null);
                 fm.ShowDialog();
+                fm.Dispose();
             }
             catch (Exception ex)
             {
@@ -318,6 +320,7 @@ namespace HotelDesk
             {
                 AgencyForm fm = new AgencyForm(null);
                 fm.ShowDialog();
+                fm.Dispose();
             }
             catch (Exception ex)
             {

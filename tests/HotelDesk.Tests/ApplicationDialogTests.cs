@@ -196,6 +196,7 @@ namespace HotelDesk.Tests
         {
             form = StartTests.OpenMainForm();
             DataRow customer = Customer("Alpha");
+            Add(Data.DataSet.Rooms, "RoomNumber", 101);
             Data.SaveAllData();
             string backup = folder + "backup.mdb";
             Drive<BackupForm>(f => Get<Button>(f, "backupBtn").PerformClick());
@@ -213,6 +214,8 @@ namespace HotelDesk.Tests
             TestHost.AnswerMessage(DialogResult.OK);
             Click("backupCommand");
             Assert.Equal(new[] { "Alpha" }, LastNames());
+            // The plan's rooms are the restored ones too.
+            Assert.Equal(new[] { "101" }, MainWindowTests.Rows(Field<TimeLine>("reservationsTimeLine")).Select(g => g.GroupCaption));
         }
 
         [Fact]

@@ -221,6 +221,9 @@ namespace HotelDesk.Tests
         {
             int arrival = Stay(0, 0, Noon(0), Out(2)), shortArrival = Stay(1, 1, Noon(0), Out(1)), departure = Stay(2, 0, Noon(-2), Out(0));
             Stay(0, 1, Noon(3), Out(5));
+            // Stays stored at midnight that arrive or leave tomorrow are not today's.
+            Stay(1, 0, DateTime.Today.AddDays(1), DateTime.Today.AddDays(3));
+            Stay(2, 1, DateTime.Today.AddDays(-3), DateTime.Today.AddDays(1));
             System.Windows.Forms.Application.RaiseIdle(EventArgs.Empty);
             Func<string, int[]> ids = grid => Get<GridEX>(form, grid).GetDataRows().Select(r => (int)r.Cells["ReservationID"].Value).OrderBy(i => i).ToArray();
             Assert.Equal(new[] { arrival, shortArrival }, ids("todayArrivalsGrid"));
