@@ -59,6 +59,7 @@ namespace HotelDesk.Reporting
                     C1.C1Report.C1Report Report = new C1.C1Report.C1Report();
                     Report.Load(System.AppDomain.CurrentDomain.BaseDirectory + "OrganizerReports.xml", rep);
                     string info = Report.Tag == null ? "" : Report.Tag.ToString();
+                    Report.Dispose();
                     // "ContactsLabels X" becomes Code "X". The prefix is only removed when a space
                     // follows it.
                     table.Rows.Add(new[] { rep.Replace("ContactsLabels ", ""), info });
@@ -79,8 +80,8 @@ namespace HotelDesk.Reporting
             }
 
             // Same rule as the value-changed handler: editing is only offered for the "Custom"
-            // product.
-            if (labelsProductCmbBox.Value.ToString() == "Custom")
+            // product. With nothing selected the value is null and editing is not offered.
+            if (Convert.ToString(labelsProductCmbBox.Value) == "Custom")
             {
                 editCustomLabelBtn.Enabled = true;
             }
@@ -206,6 +207,7 @@ namespace HotelDesk.Reporting
             {
                 LabelSettingsForm form = new LabelSettingsForm();
                 form.ShowDialog();
+                form.Dispose();
             }
             catch (Exception ex)
             {

@@ -76,6 +76,7 @@ namespace HotelDesk.Reporting
 						System.Windows.Forms.Application.OpenForms[0].DesktopBounds.Height);
 
 					printPreviewForm.ShowDialog ();
+					printPreviewForm.Dispose ();
 				}
 				else
 				{
@@ -871,15 +872,15 @@ namespace HotelDesk.Reporting
 			report.DataSource.Recordset = DataSet.Reservations;
 
 			report.Fields["ArrivalsSubreportField"].Subreport.DataSource.Recordset = DataSet.Reservations;
-			// Both bounds are inclusive, covering one day plus the next midnight. For example, 5
-			// March 00:00 gives the range 5 March 00:00 to 6 March 00:00. Dates are formatted with
+			// The range covers the one day, up to but not including the next midnight. For example, 5
+			// March 00:00 gives the range 5 March 00:00 to before 6 March 00:00. Dates are formatted with
 			// invariant info so that the # literals parse the same way under any UI culture.
 			report.Fields["ArrivalsSubreportField"].Subreport.DataSource.Filter =
-				string.Format("StartDate >= #{0}# AND StartDate <= #{1}#", date.ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo), date.AddDays(1).ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo));
+				string.Format("StartDate >= #{0}# AND StartDate < #{1}#", date.ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo), date.AddDays(1).ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo));
 
 			report.Fields["DeparturesSubreportField"].Subreport.DataSource.Recordset = DataSet.Reservations;
 			report.Fields["DeparturesSubreportField"].Subreport.DataSource.Filter =
-				string.Format("EndDate >= #{0}# AND EndDate <= #{1}#", date.ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo), date.AddDays(1).ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo));
+				string.Format("EndDate >= #{0}# AND EndDate < #{1}#", date.ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo), date.AddDays(1).ToString(System.Globalization.DateTimeFormatInfo.InvariantInfo));
 
 			// check if room number or room number & name should be printed
 			if (Settings.Default.ShowRoomNameInReports)

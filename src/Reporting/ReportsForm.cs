@@ -86,10 +86,10 @@ namespace HotelDesk.Reporting
                     break;
                 case Report.ExpensesReport:
                     this.optionsTab.SelectedTab = this.expensesTabPage;
-                    // Assigning the From date raises its ValueChanged handler, which sets the To
-                    // picker's MinDate.
-                    this.expensesFromDateDtPick.Value = new DateTime(DateTime.Today.Year,DateTime.Today.Month,1);
+                    // To is set first: assigning the From date then raises its ValueChanged handler,
+                    // which sets the To picker's MinDate and, on the first of a month, moves To up to it.
                     this.expensesToDateDtPick.Value = DateTime.Today;
+                    this.expensesFromDateDtPick.Value = new DateTime(DateTime.Today.Year,DateTime.Today.Month,1);
                     this.showExpensesYearlyGroupChkBox.Checked = Settings.Default.ShowExpensesReportYearlyGroup;
                     this.showExpensesMonthlyGroupChkBox.Checked = Settings.Default.ShowExpensesReportMonthlyGroup;
                     break;
@@ -102,15 +102,15 @@ namespace HotelDesk.Reporting
                     break;
                 case Report.ReceiptsReport:
                     this.optionsTab.SelectedTab = this.receiptsTabPage;
-                    this.receiptsFromDateDtPick.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     this.receiptsToDateDtPick.Value = DateTime.Today;
+                    this.receiptsFromDateDtPick.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     this.showReceiptsYearlyGroupChkBox.Checked = Settings.Default.ShowReceiptsReportYearlyGroup;
                     this.showReceiptsMonthlyGroupChkBox.Checked = Settings.Default.ShowReceiptsReportMonthlyGroup;
                     break;
                 case Report.CommissionsReport:
                     this.optionsTab.SelectedTab = this.commissionsTabPage;
-                    this.commissionsFromDateDtPick.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     this.commissionsToDateDtPick.Value = DateTime.Today;
+                    this.commissionsFromDateDtPick.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                     this.showCommissionsYearlyGroupChkBox.Checked = Settings.Default.ShowCommissionsReportYearlyGroup;
                     this.showCommissionsMonthlyGroupChkBox.Checked = Settings.Default.ShowCommissionsReportMonthlyGroup;
                     break;
@@ -190,7 +190,7 @@ namespace HotelDesk.Reporting
         {
             try
             {
-                this.result = ReportsFormResult.PageSetup;
+                this.result = ReportsFormResult.ExportToPdf;
             }
             catch (Exception ex1)
             {
@@ -312,6 +312,7 @@ namespace HotelDesk.Reporting
             {
                 LabelSettingsForm form = new LabelSettingsForm();
                 form.ShowDialog();
+                form.Dispose();
             }
             catch (Exception ex)
             {

@@ -192,6 +192,9 @@ namespace HotelDesk.Tests
         [Fact]
         public void ArrivalsDeparturesReportExportsToRtfTheArrivalsAndTheDeparturesOfTheDay()
         {
+            // Stays stored at midnight that arrive or leave the next day are not the day's.
+            Add(Data.DataSet.Reservations, "CustomerID", c3["CustomerID"], "RoomID", r1["RoomID"], "StartDate", Day.AddDays(1), "EndDate", Day.AddDays(2), "Adults", 1);
+            Add(Data.DataSet.Reservations, "CustomerID", c3["CustomerID"], "RoomID", r1["RoomID"], "StartDate", Day.AddDays(-2), "EndDate", Day.AddDays(1), "Adults", 1);
             Options(f => Get<CalendarCombo>(f, "arrivalsDeparturesDateDtPick").Value = Day, "ExportToRtf");
             string text = Export(Reports.ShowArrivalsDeparturesReportForm, "arrivals.rtf")[0];
             int departures = text.LastIndexOf("Αναχωρήσεις");
