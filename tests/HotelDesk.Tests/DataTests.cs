@@ -56,14 +56,14 @@ namespace HotelDesk.Tests
         public void SavedStayBlocksTheSameDatesInItsRoomAfterAReloadButNotBackToBackStaysOrItself()
         {
             object[] room = TwoRooms();
-            Stay(room[0], "2024-05-01 12:00:00", "2024-05-04 11:59:59");
+            DataRow may = Stay(room[0], "2024-05-01 12:00:00", "2024-05-04 11:59:59");
             Stay(room[0], "2024-06-01 00:00:00", "2024-06-03 00:00:00");
             Data.SaveAllData();
+            int id = (int)may["ReservationID"];
             // A stay stored at midnight leaves its room free from that instant, in the database too.
             Assert.True(Free(0, "2024-06-03 00:00:00", "2024-06-05 00:00:00", room[0]));
             Assert.True(Free(0, "2024-05-30 00:00:00", "2024-06-01 00:00:00", room[0]));
             Data.GetAllData();
-            int id = (int)Set.Reservations.First()["ReservationID"];
             Assert.False(Free(0, "2024-05-01 12:00:00", "2024-05-04 11:59:59", room[0]));
             Assert.True(Free(0, "2024-05-01 12:00:00", "2024-05-04 11:59:59", room[1]));
             Assert.True(Free(0, "2024-05-04 12:00:00", "2024-05-06 11:59:59", room[0]));
